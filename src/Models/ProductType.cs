@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+
+namespace ClientManager.Models
+{
+    public class ProductType
+    {
+        /// <summary>
+        /// An Id of 0 is left out when a new type is sent.
+        /// </summary>
+        [JsonProperty("id", DefaultValueHandling = DefaultValueHandling.Ignore)]
+        public int Id { get; set; }
+
+        [JsonProperty("typeName")]
+        public string TypeName { get; set; }
+    }
+}

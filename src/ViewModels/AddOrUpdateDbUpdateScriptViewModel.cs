@@ -1,0 +1,223 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ClientManager.Models;
+using ClientManager.Properties;
+using ClientManager.Utilities;
+using Newtonsoft.Json;
+
+namespace ClientManager.ViewModels
+{
+    /// <summary>
+    /// Form for creating or editing a database update script. Payloads are encrypted before they
+    /// are sent.
+    /// </summary>
+    public class AddOrUpdateDbUpdateScriptViewModel : DbUpdateScriptViewModel
+    {
+        private bool _isUpdate;
+        private ObservableCollection<GeneralLookupViewModel> _scriptTypes;
+        /// <summary>
+        /// Batch terminator appended to a payload that does not already end with it.
+        /// </summary>
+        private string GO = "GO";
+
+        public AddOrUpdateDbUpdateScriptViewModel()
+        {
+            IsUpdate = false;
+            ScriptTypes = PopulateScriptTypes();
+        }
+
+        public AddOrUpdateDbUpdateScriptViewModel(DbUpdateScript dbUpdateScript) :base(dbUpdateScript)
+        {
+            IsUpdate = true;
+            ScriptTypes = PopulateScriptTypes();
+        }
+
+        public AddOrUpdateDbUpdateScriptViewModel(DbUpdateScriptViewModel dbUpdateScript) : base(dbUpdateScript)
+        {
+            IsUpdate = true;
+            ScriptTypes = PopulateScriptTypes();
+        }
+
+        public bool IsUpdate
+        {
+            get { return _isUpdate; }
+            set
+            {
+                _isUpdate = value;
+                NotifyPropertyChanged("IsUpdate");
+            }
+        }
+
+        public ObservableCollection<GeneralLookupViewModel> ScriptTypes
+        {
+            get { return _scriptTypes; }
+            set
+            {
+                _scriptTypes = value;
+                NotifyPropertyChanged("ScriptTypes");
+            }
+        }
+
+        /// <summary>
+        /// Fixed list for the script-type picker. The numbers 1 to 3 are the values stored in
+        /// ScriptType.
+        /// </summary>
+        private ObservableCollection<GeneralLookupViewModel> PopulateScriptTypes()
+        {
+            ObservableCollection<GeneralLookupViewModel> scriptTypes = new ObservableCollection<GeneralLookupViewModel>();
+            scriptTypes.Add(new GeneralLookupViewModel(1, "Table"));
+            scriptTypes.Add(new GeneralLookupViewModel(2, "View"));
+            scriptTypes.Add(new GeneralLookupViewModel(3, "StoredProceedure"));
+            return scriptTypes;
+        }
+
+        /// <summary>
+        /// Posts a script. If splitting on "GO" yields two or more pieces, each piece is posted as
+        /// its own record named Name_1, Name_2 and so on; otherwise the whole payload is posted
+        /// once. The multi-piece path returns true unless an exception is thrown, and the single
+        /// path returns true only on a success status.
+        /// </summary>
+        public async Task<bool> CreateDbUpdateScrupt(string uri)
+        {
+            // Case-sensitive split on the literal "GO", dropping empty pieces. For example,
+            // "A\nGO\nB\nGO" gives "A\n" and "\nB\n", so two records. A null payload makes the
+            // list null, the comparison false, and the single path runs.
+            var processedScripts = this.ScriptPayload?.Split(new string[] { "GO" }, StringSplitOptions.RemoveEmptyEntries)?.ToList();
+            if (processedScripts?.Count() > 1)
+            {
+                try
+                {
+                    // Pieces are posted in order, one request each. Non-success replies do not
+                    // stop the loop. An exception returns false, and pieces already posted are not
+                    // withdrawn.
+                    for (int i= 0; i < processedScripts.Count; i++)
+                    {
+                        DbUpdateScript dbUpdateScript = new DbUpdateScript()
+                        {
+                            Name = $"{this.Name}_{i+1}",
+                            ScriptType = Convert.ToInt32(this.ScriptType),
+                            ScriptPayload = processedScripts[i],
+                            AllowAlpha = this.AllowAlpha,
+                            AllowBeta = this.AllowBeta,
+                            AllowProd = this.AllowProd
+                        };
+
+                         // Each piece is terminated with a newline and GO before encryption. Trim
+                         // then strips leading and trailing whitespace from the whole batch.
+                         if (!processedScripts[i].EndsWith(this.GO))
+                                dbUpdateScript.ScriptPayload = $"{processedScripts[i]}{Environment.NewLine}{GO}";
+                        dbUpdateScript.ScriptPayload = this.EncryptPayload(dbUpdateScript.ScriptPayload.Trim());
+                        
+                        HttpClient client = HttpUtility.BuildHttpClient(uri);
+                        client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
+                        string jsonBody = JsonConvert.SerializeObject(dbUpdateScript);
+                        StringContent stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
+                        string postEndPoint = "/DbUpdateScripts";
+                        HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
+                        if (response != null)
+                        {
+                            var body = response.Content.ReadAsStringAsync().Result;
+                            DbUpdateScript wsResponse = JsonConvert.DeserializeObject<DbUpdateScript>(body);
+                        }
+                    
+                    }
+                    
+                    
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex);
+                    return false;
+                }
+                return true;
+            }
+
+                // Single-record path: the whole payload becomes one script.
+                DbUpdateScript dbUpdateScriptS = new DbUpdateScript()
+                {
+                    Name = this.Name,
+                    ScriptType = this.ScriptType,
+                    ScriptPayload = this.ScriptPayload,
+                    AllowAlpha = this.AllowAlpha,
+                    AllowBeta = this.AllowBeta,
+                    AllowProd = this.AllowProd
+                };
+                    // This appends to this.ScriptPayload itself, so the form field keeps the added
+                    // GO after the call.
+                    if (!this.ScriptPayload.EndsWith(this.GO))
+                            this.ScriptPayload = $"{this.ScriptPayload}{Environment.NewLine}{GO}";
+
+                // Encrypts the appended, trimmed form value, replacing the plain payload copied in
+                // the initializer.
+                dbUpdateScriptS.ScriptPayload = this.EncryptPayload(this.ScriptPayload.Trim());
+
+                HttpClient clientS = HttpUtility.BuildHttpClient(uri);
+                clientS.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
+                string jsonBodyS = JsonConvert.SerializeObject(dbUpdateScriptS);
+                StringContent stringContentS = new StringContent(jsonBodyS, Encoding.UTF8, "application/json");
+                string postEndPointS = "/DbUpdateScripts";
+                HttpResponseMessage responseS = await clientS.PostAsync(postEndPointS, stringContentS);
+                if (responseS != null)
+                {
+                    // Only this path checks the status code before parsing the body.
+                    if (responseS.IsSuccessStatusCode)
+                    {
+                        var body = responseS.Content.ReadAsStringAsync().Result;
+                        DbUpdateScript wsResponse = JsonConvert.DeserializeObject<DbUpdateScript>(body);
+                        return true;
+                    }
+                    else
+                    {
+                        Console.WriteLine(responseS.Content);
+                        return false;
+                    }
+                }
+
+                Console.WriteLine("Response was null");
+                return false;
+        }
+
+        /// <summary>
+        /// Sends the payload encrypted, but without the splitting, GO appending or trimming done on
+        /// create. Returns the raw body text.
+        /// </summary>
+        public async Task<string> UpdateDbUpdateScript(string uri)
+        {
+            DbUpdateScript dbUdpateScript = new DbUpdateScript()
+            {
+                Id = this.Id,
+                Name = this.Name,
+                ScriptType = this.ScriptType,
+                ScriptPayload = this.EncryptPayload(this.ScriptPayload),
+                AllowAlpha = this.AllowAlpha,
+                AllowBeta = this.AllowBeta,
+                AllowProd = this.AllowProd
+            };
+
+            HttpClientHandler handler = new HttpClientHandler();
+            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
+            client.DefaultRequestHeaders.CacheControl.NoCache = true;
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
+            var jsonBody = JsonConvert.SerializeObject(dbUdpateScript);
+            var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
+            
+            string postEndPoint = $"/DbUpdateScripts/{this.Id}";
+            var response = await client.PutAsync(postEndPoint, stringContent);
+            if (response != null)
+            {
+                var body = response.Content.ReadAsStringAsync().Result;
+                return body;
+            }
+
+            return null;
+        }
+    }
+}
