@@ -1,7 +1,6 @@
 using ClientManager.Models;
 using ClientManager.ViewModels;
 using DevExpress.XtraEditors;
-using RT_FTP;
 using System;
 using System.Windows.Forms;
 
