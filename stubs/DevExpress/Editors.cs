@@ -75,6 +75,7 @@ namespace DevExpress.XtraEditors.Repository
     {
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public string NullText { get; set; } = "";
+        public char PasswordChar { get; set; }
         public event ButtonPressedEventHandler ButtonClick;
         public void BeginInit() { }
         public void EndInit() { }
@@ -268,6 +269,12 @@ namespace DevExpress.XtraEditors
         {
             get => Box.Text;
             set => EditValue = ParseText(value);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            Box.PasswordChar = Properties.PasswordChar;
+            base.OnHandleCreated(e);
         }
 
         protected virtual object ParseText(string text) => text;
