@@ -170,7 +170,7 @@ namespace ClientManager.UserControls
             var response = await _vm.UpdateCompany(Settings.Default.API_URI);
             // The raw response body is compared, surrounding JSON quotes included. Any other text,
             // even a small change in wording, is reported as a failure.
-            if (response == "\"Updated Succesfully\"")
+            if (response == "\"Updated Successfully\"")
             {
                 XtraMessageBox.Show("Company Saved Successfully!");
             }
