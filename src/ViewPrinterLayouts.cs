@@ -33,13 +33,14 @@ namespace ClientManager
             _vm = new ViewPrinterLayoutsViewModel();
         }
 
-        private void btnAddPrinterLayout_Click(object sender, EventArgs e)
+        private async void btnAddPrinterLayout_Click(object sender, EventArgs e)
         {
             using (AddOrUpdatePrinterLayout f = new AddOrUpdatePrinterLayout())
             {
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     PrinterLayoutViewModel layout = new PrinterLayoutViewModel(f.ResultingPrinterLayout);
+                    await layout.SetPrinterType(f.ResultingPrinterLayout.PrinterTypeId, Properties.Settings.Default.API_URI);
                     _vm.PrinterLayouts.Add(layout);
                     // RefreshData is called after each change to PrinterLayouts so the grid shows
                     // the added or replaced row.
@@ -48,7 +49,7 @@ namespace ClientManager
             }
         }
 
-        private void btnUpdatePrinterLayout_Click(object sender, EventArgs e)
+        private async void btnUpdatePrinterLayout_Click(object sender, EventArgs e)
         {
             int handle = gvPrinterLayouts.FocusedRowHandle;
             // A negative handle means no data row is focused, for example when the list is empty,
@@ -69,7 +70,9 @@ namespace ClientManager
                     // replaced with a new view model built from the dialog result; the replacement
                     // is appended, so it moves to the end of the list.
                     _vm.PrinterLayouts.Remove(_vm.PrinterLayouts.FirstOrDefault(i => i.Id.Equals(_vm.SelectedPrinterLayout.Id)));
-                    _vm.PrinterLayouts.Add(new PrinterLayoutViewModel(f.ResultingPrinterLayout));
+                    PrinterLayoutViewModel layout = new PrinterLayoutViewModel(f.ResultingPrinterLayout);
+                    await layout.SetPrinterType(f.ResultingPrinterLayout.PrinterTypeId, Properties.Settings.Default.API_URI);
+                    _vm.PrinterLayouts.Add(layout);
                     gvPrinterLayouts.RefreshData();
                 }
             }

@@ -202,8 +202,8 @@ namespace ClientManager.Tests
 
                 Ui.WhenShown<Form>(dialog =>
                 {
-                    FileNameBox(dialog).Text = path;
-                    All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                    Ui.FileName(dialog).Text = path;
+                    Ui.Press(dialog, "Save");
                 }, f => f.Modal);
                 control.BuildQbAuthConfigFile();
 
@@ -215,11 +215,5 @@ namespace ClientManager.Tests
                 File.Delete(path);
             });
         }
-
-        private static Control FileNameBox(Control dialog) =>
-            All(dialog).OfType<ComboBox>().First(c => c.Text == "QbAuthClientInfo.json");
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root) =>
-            new[] { root }.Concat(root.Controls.Cast<Control>().SelectMany(All));
     }
 }

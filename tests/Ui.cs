@@ -108,6 +108,16 @@ namespace ClientManager.Tests
             typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new System.ComponentModel.CancelEventArgs() });
         }
 
+        /// <summary>The file name box of a file dialog, which opens holding its default name.</summary>
+        public static Control FileName(Form dialog) => All(dialog).Where(c => c.GetType() == typeof(ComboBox)).Last();
+
+        /// <summary>Presses a dialog's button by its text.</summary>
+        public static void Press(Form dialog, string text) =>
+            All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();
+
+        private static IEnumerable<Control> All(Control root) =>
+            new[] { root }.Concat(root.Controls.Cast<Control>().SelectMany(All));
+
         public static T Get<T>(object owner, string field) =>
             (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 

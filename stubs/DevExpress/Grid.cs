@@ -43,7 +43,15 @@ namespace DevExpress.XtraGrid
             AutoGenerateColumns = false,
         };
 
-        public GridControl() { Controls.Add(Table); }
+        /// <summary>Shows the active column filters; unchecking it shows every row.</summary>
+        internal readonly CheckBox FilterPanel = new CheckBox { Dock = DockStyle.Bottom, Checked = true, Visible = false };
+
+        public GridControl()
+        {
+            Controls.Add(Table);
+            Controls.Add(FilterPanel);
+            FilterPanel.CheckedChanged += (s, e) => RefreshDataSource();
+        }
 
         public object DataSource
         {
@@ -101,7 +109,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual GridControl GridControl { get; set; }
         public abstract void RefreshData();
         public void BeginInit() { }
-        public void EndInit() => RefreshData();
+        public virtual void EndInit() => RefreshData();
     }
 }
 
@@ -262,6 +270,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>The designers set each column's Visible after adding it, so the columns are shown again here.</summary>
+        public override void EndInit()
+        {
+            RefreshColumns();
+            RefreshData();
+        }
+
         public int GetDataSourceRowIndex(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count ? _rows[rowHandle] : -1;
         public int GetFocusedDataSourceRowIndex() => GetDataSourceRowIndex(_focused);
 
@@ -278,8 +293,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             _rows.Clear();
             if (list != null)
             {
+                var filters = Columns.Select(c => c.FilterInfo.FilterString).Where(f => !string.IsNullOrWhiteSpace(f)).ToList();
+                _grid.FilterPanel.Text = string.Join(" And ", filters);
+                _grid.FilterPanel.Visible = filters.Count > 0;
+                bool filtered = _grid.FilterPanel.Checked;
                 IEnumerable<int> rows = Enumerable.Range(0, list.Count)
-                    .Where(i => Columns.All(c => CriteriaEvaluator.Fits(c.FilterInfo.FilterString, list[i])));
+                    .Where(i => !filtered || filters.All(f => CriteriaEvaluator.Fits(f, list[i])));
                 foreach (var column in Columns.Where(c => c.SortOrder != ColumnSortOrder.None && !_sortOrder.Contains(c)).ToList())
                     _sortOrder.Add(column);
                 _sortOrder.RemoveAll(c => c.SortOrder == ColumnSortOrder.None);
@@ -336,6 +355,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var table = _grid.Table;
             _filling = true;
             table.Rows.Clear();
+            if (table.Columns.Count > 0)
             foreach (int index in _rows)
             {
                 var cells = table.Columns.Cast<DataGridViewColumn>().Select(c => Value(list[index], c.Name)).ToArray();

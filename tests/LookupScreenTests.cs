@@ -1,0 +1,229 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ClientManager.Models;
+using ClientManager.Properties;
+using ClientManager.ViewModels;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace ClientManager.Tests
+{
+    [Collection("api")]
+    public class LookupScreenTests
+    {
+        /// <summary>Shows a screen and waits until its load has filled the grid.</summary>
+        private static async Task<GridView> Open(Form screen, string grid, int atLeast)
+        {
+            screen.Show();
+            var view = Ui.Get<GridView>(screen, grid);
+            await Ui.Until(() => view.RowCount >= atLeast);
+            return view;
+        }
+
+        private static void Focus(GridView view, Func<int, bool> dataIndex) =>
+            view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => dataIndex(view.GetDataSourceRowIndex(h)));
+
+        [Fact]
+        public void Order_statuses_load_and_are_added_and_updated()
+        {
+            Ui.Run(async () =>
+            {
+                await new AddOrUpdateOrderStatusViewModel { StatusName = "Open", EnumValue = 1 }.CreateOrderStatus(Settings.Default.API_URI);
+                var screen = new ViewOrderStatuses();
+                var view = await Open(screen, "gvOrderStatuses", 1);
+                var vm = Ui.Get<ViewOrderStatusesViewModel>(screen, "_vm");
+
+                Ui.WhenShown<AddOrUpdateOrderStatus>(dialog =>
+                {
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtStatusName"), "Shipped");
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtEnumValue"), "7");
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnAddOrderStatus_Click");
+                var shipped = vm.OrderStatuses.Single(s => s.StatusName == "Shipped");
+                Assert.Equal(7, shipped.EnumValue);
+
+                Focus(view, i => vm.OrderStatuses[i] == shipped);
+                Ui.WhenShown<AddOrUpdateOrderStatus>(dialog =>
+                {
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtStatusName"), "Delivered");
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnUpdateOrderStatus_Click");
+
+                var reloaded = new ViewOrderStatusesViewModel();
+                await reloaded.GetOrderStatusesAsync(Settings.Default.API_URI);
+                Assert.Equal(7, reloaded.OrderStatuses.Single(s => s.Id == shipped.Id && s.StatusName == "Delivered").EnumValue);
+                Assert.DoesNotContain(vm.OrderStatuses, s => s.StatusName == "Shipped");
+            });
+        }
+
+        [Fact]
+        public void Order_types_show_sorted_by_enum_value_and_reload_after_an_update()
+        {
+            Ui.Run(async () =>
+            {
+                foreach (var (name, value) in new[] { ("Layaway", 30), ("Sale", 10), ("Return", 20) })
+                    await new AddOrUpdateOrderTypeViewModel { Description = name, EnumValue = value }.CreateOrderType(Settings.Default.API_URI);
+                var screen = new ViewOrderTypes();
+                var view = await Open(screen, "gvOrderTypes", 3);
+                var vm = Ui.Get<ViewOrderTypesViewModel>(screen, "_vm");
+                var shown = Enumerable.Range(0, view.RowCount).Select(h => vm.OrderTypes[view.GetDataSourceRowIndex(h)].EnumValue).ToList();
+                Assert.Equal(shown.OrderBy(v => v), shown);
+
+                Ui.WhenShown<AddOrUpdateOrderType>(dialog =>
+                {
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtDescription"), "Special Order");
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtEnumValue"), "5");
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnAddOrderType_Click");
+                Assert.Equal("Special Order", vm.OrderTypes[view.GetDataSourceRowIndex(0)].Description);
+
+                var sale = vm.OrderTypes.Single(t => t.Description == "Sale");
+                Focus(view, i => vm.OrderTypes[i] == sale);
+                Ui.WhenShown<AddOrUpdateOrderType>(dialog =>
+                {
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtDescription"), "Cash Sale");
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnUpdateOrderType_Click");
+                // The list is fetched again, so the row is a new view model holding the stored text.
+                await Ui.Until(() => vm.OrderTypes.Any(t => t.Id == sale.Id && t.Description == "Cash Sale"));
+                Assert.DoesNotContain(sale, vm.OrderTypes);
+            });
+        }
+
+        [Fact]
+        public void Printer_layouts_show_their_printer_type_after_an_add_and_an_update()
+        {
+            Ui.Run(async () =>
+            {
+                var receipt = await new AddOrUpdatePrinterTypeViewModel { TypeName = "Receipt", IsEnabled = true }.CreatePrinterType(Settings.Default.API_URI);
+                var label = await new AddOrUpdatePrinterTypeViewModel { TypeName = "Label", IsEnabled = true }.CreatePrinterType(Settings.Default.API_URI);
+                var screen = new ViewPrinterLayouts();
+                var view = await Open(screen, "gvPrinterLayouts", 0);
+                var vm = Ui.Get<ViewPrinterLayoutsViewModel>(screen, "_vm");
+
+                Ui.WhenShown<AddOrUpdatePrinterLayout>(async dialog =>
+                {
+                    var lookup = Ui.Get<LookUpEdit>(dialog, "lookupPrinterType");
+                    await Ui.Until(() => lookup.Properties.DataSource is System.Collections.ICollection c && c.Count >= 2);
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtName"), "80mm");
+                    lookup.EditValue = receipt.Id;
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnAddPrinterLayout_Click");
+                await Ui.Until(() => vm.PrinterLayouts.Any(l => l.Name == "80mm" && l.PrinterTypeName == "Receipt"));
+
+                Focus(view, i => vm.PrinterLayouts[i].Name == "80mm");
+                Ui.WhenShown<AddOrUpdatePrinterLayout>(async dialog =>
+                {
+                    var lookup = Ui.Get<LookUpEdit>(dialog, "lookupPrinterType");
+                    await Ui.Until(() => Equals(lookup.EditValue, receipt.Id));
+                    lookup.EditValue = label.Id;
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnUpdatePrinterLayout_Click");
+                await Ui.Until(() => vm.PrinterLayouts.Any(l => l.Name == "80mm" && l.PrinterTypeName == "Label"));
+                Assert.Single(vm.PrinterLayouts, l => l.Name == "80mm");
+            });
+        }
+
+        [Fact]
+        public void Db_update_scripts_are_added_per_GO_batch_encrypted_and_shown_filtered_to_alpha()
+        {
+            Ui.Run(async () =>
+            {
+                var stored = new ViewDbUpdateScriptsViewModel();
+                await stored.GetDbUpdateScriptsAsync(Settings.Default.API_URI);
+                int before = stored.DbUpdateScripts.Count;
+                var screen = new ViewDbUpdateScripts();
+                var view = await Open(screen, "gvDatabaseUpdateScripts", 0);
+                var vm = Ui.Get<ViewDbUpdateScriptsViewModel>(screen, "_vm");
+                await Ui.Until(() => vm.DbUpdateScripts.Count == before);
+
+                foreach (var (name, alpha) in new[] { ("Tills", true), ("Hidden", false) })
+                {
+                    Ui.WhenShown<AddOrUpdateDatabaseUpdateScript>(dialog =>
+                    {
+                        Ui.Type(Ui.Get<TextEdit>(dialog, "txtName"), name);
+                        Ui.Get<LookUpEdit>(dialog, "lookupScriptType").EditValue = 1L;
+                        Ui.Type(Ui.Get<MemoEdit>(dialog, "memoScriptPayload"), $"CREATE TABLE {name}1 (Id INT)\r\nGO\r\nCREATE TABLE {name}2 (Id INT)");
+                        Ui.Get<CheckEdit>(dialog, "chkAllowAlpha").Checked = alpha;
+                        Ui.Raise(dialog, "btnSave_Click");
+                    });
+                    Ui.Raise(screen, "btnAddDatabaseUpdateScript_Click");
+                    await Ui.Until(() => vm.DbUpdateScripts.Any(s => s.Name == name + "_2"));
+                }
+
+                Assert.Equal(before + 4, vm.DbUpdateScripts.Count);
+                var second = vm.DbUpdateScripts.Single(s => s.Name == "Tills_2");
+                Assert.Equal("CREATE TABLE Tills2 (Id INT)" + Environment.NewLine + "GO", second.ScriptPayload);
+                Assert.Equal(1, second.ScriptType);
+                var shown = Enumerable.Range(0, view.RowCount).Select(h => vm.DbUpdateScripts[view.GetDataSourceRowIndex(h)].Name).ToList();
+                Assert.Contains("Tills_1", shown);
+                Assert.DoesNotContain("Hidden_1", shown);
+
+                using (var client = new HttpClient())
+                {
+                    client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
+                    var raw = await client.GetStringAsync(Settings.Default.API_URI + "/DbUpdateScripts");
+                    Assert.DoesNotContain("Tills2", raw);
+                }
+            });
+        }
+
+        [Fact]
+        public void Db_update_scripts_mass_update_unchecks_from_here_up_and_exports_prod_from_here_down()
+        {
+            Ui.Run(async () =>
+            {
+                var messages = Ui.CollectMessages();
+                foreach (var (name, type) in new[] { ("MassProc", 3), ("MassView", 2), ("MassTable", 1) })
+                    await new AddOrUpdateDbUpdateScriptViewModel { Name = name, ScriptType = type, ScriptPayload = $"-- {name}", AllowAlpha = true, AllowProd = true }
+                        .CreateDbUpdateScrupt(Settings.Default.API_URI);
+                var screen = new ViewDbUpdateScripts();
+                var view = await Open(screen, "gvDatabaseUpdateScripts", 3);
+                var vm = Ui.Get<ViewDbUpdateScriptsViewModel>(screen, "_vm");
+                Func<string, int> handle = name => Enumerable.Range(0, view.RowCount).First(h => vm.DbUpdateScripts[view.GetDataSourceRowIndex(h)].Name == name);
+
+                // Export runs from the focused row to the last: tables, then views, then procedures.
+                view.FocusedRowHandle = handle("MassProc");
+                var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+                Ui.WhenShown<Form>(dialog =>
+                {
+                    Ui.FileName(dialog).Text = path;
+                    Ui.Press(dialog, "Save");
+                }, f => f.Modal);
+                Ui.Raise(screen, "exportAllProdFromHereDownToolStripMenuItem_Click");
+                var nl = Environment.NewLine;
+                Assert.Equal($"-- MassTable{nl}GO{nl}{nl}-- MassView{nl}GO{nl}{nl}-- MassProc{nl}GO", File.ReadAllText(path));
+                File.Delete(path);
+
+                Ui.Raise(screen, "uncheckAllAllowsFromHereUpToolStripMenuItem_Click");
+                await Ui.Until(() => messages.Count == 1);
+                Assert.Equal("You must have started the Mass Update to use this option.", messages[0]);
+
+                Ui.Raise(screen, "btnMassUpdate_Click");
+                Assert.True(Ui.Get<DevExpress.XtraGrid.Columns.GridColumn>(screen, "colAllowProd").OptionsColumn.AllowEdit);
+                view.FocusedRowHandle = handle("MassView");
+                Ui.Raise(screen, "uncheckAllAllowsFromHereUpToolStripMenuItem_Click");
+                Ui.Raise(screen, "btnMassUpdate_Click");
+                await Ui.Until(() => messages.Contains("Save Complete"));
+
+                var reloaded = new ViewDbUpdateScriptsViewModel();
+                await reloaded.GetDbUpdateScriptsAsync(Settings.Default.API_URI);
+                Assert.False(reloaded.DbUpdateScripts.Single(s => s.Name == "MassView").AllowProd);
+                Assert.False(reloaded.DbUpdateScripts.Single(s => s.Name == "MassProc").AllowAlpha);
+                Assert.True(reloaded.DbUpdateScripts.Single(s => s.Name == "MassTable").AllowProd);
+            });
+        }
+    }
+}
