@@ -29,7 +29,7 @@ namespace ClientManager.ViewModels
 
         public AddOrUpdateLocalityViewModel(LocalityViewModel locality)
         {
-
+            Id = locality.Id;
             Abbreviation = locality.Abbreviation;
             Name = locality.Name;
             ShippingIsTaxable = locality.ShippingIsTaxable;
