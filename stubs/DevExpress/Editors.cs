@@ -256,8 +256,11 @@ namespace DevExpress.XtraEditors
     {
         protected readonly TextBox Box = new TextBox { Dock = DockStyle.Fill };
 
-        public TextEdit()
+        public TextEdit() : this(false) { }
+
+        protected TextEdit(bool multiline)
         {
+            Box.Multiline = multiline;
             Controls.Add(Box);
             Box.TextChanged += (s, e) => { if (!Showing) EditValue = ParseText(Box.Text); };
             Box.Validating += (s, e) => OnValidating(e);
@@ -284,9 +287,9 @@ namespace DevExpress.XtraEditors
 
     public class MemoEdit : TextEdit
     {
-        public MemoEdit()
+        public MemoEdit() : base(true)
         {
-            Box.Multiline = true;
+            Box.AcceptsReturn = true;
             Box.ScrollBars = ScrollBars.Vertical;
         }
     }

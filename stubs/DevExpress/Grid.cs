@@ -326,10 +326,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             _filling = true;
             var table = _grid.Table;
             table.Columns.Clear();
-            var type = ItemType();
+            var properties = _grid.DataSource == null ? null : ListBindingHelper.GetListItemProperties(_grid.DataSource);
             foreach (var column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
             {
-                var propertyType = type == null ? null : TypeDescriptor.GetProperties(type)[column.FieldName ?? ""]?.PropertyType;
+                var propertyType = properties?[column.FieldName ?? ""]?.PropertyType;
                 DataGridViewColumn shown = propertyType == typeof(bool) ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 shown.Name = column.FieldName;
                 shown.HeaderText = column.Header;
@@ -340,12 +340,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             _filling = false;
             ShowRows();
-        }
-
-        private Type ItemType()
-        {
-            if (_grid?.DataSource == null) return null;
-            return ListBindingHelper.GetListItemType(_grid.DataSource);
         }
 
         private void ShowRows()

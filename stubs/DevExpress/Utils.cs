@@ -207,6 +207,8 @@ namespace DevExpress.Utils.Layout
                     else if (child.Dock == DockStyle.Bottom)
                         bounds = new Rectangle(bounds.X, bounds.Bottom - Math.Min(bounds.Height, child.Height), bounds.Width, Math.Min(bounds.Height, child.Height));
                     child.Bounds = bounds;
+                    // Mono does not lay a child out again when a layout engine resizes it.
+                    child.PerformLayout();
                 }
                 return false;
             }
