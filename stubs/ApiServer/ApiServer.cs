@@ -127,7 +127,7 @@ namespace ApiServer
                 return (200, records.Select(Shown));
             if (method == "GET" && Is(path, "InventoryGroups/by-company/*"))
                 return (200, records.Where(r => Same(r, "companyId", parts[2])));
-            if (method == "GET" && parts.Length == 2)
+            if (method == "GET" && parts.Length == 2 && kind.Route == "PrinterTypes")
             {
                 var found = records.FirstOrDefault(r => Same(r, kind.Key, parts[1]));
                 return found == null ? (404, (object)new { message = "Not found" }) : (200, found);
