@@ -27,7 +27,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButtonCollection : CollectionBase
     {
-        public EditorButton this[int index] => (EditorButton)List[index];
         public void Add(EditorButton button) => List.Add(button);
         public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) List.Add(b); }
         internal event EventHandler Changed;
@@ -36,8 +35,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
-        public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
         public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DefaultBoolean allowSort)
             : this(fieldName, caption) { }
@@ -299,11 +296,7 @@ namespace DevExpress.XtraEditors
     {
         public new RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
 
-        public DateTime DateTime
-        {
-            get => EditValue is DateTime d ? d : DateTime.MinValue;
-            set => EditValue = value;
-        }
+        public DateTime DateTime => EditValue is DateTime d ? d : DateTime.MinValue;
 
         protected override object ParseText(string text)
         {
@@ -390,7 +383,7 @@ namespace DevExpress.XtraEditors
         {
             get
             {
-                var row = _rows.Concat(Rows()).FirstOrDefault(r => Equals(Member(r, Properties.ValueMember), EditValue));
+                var row = Rows().FirstOrDefault(r => Equals(Member(r, Properties.ValueMember), EditValue));
                 return row == null ? (EditValue == null ? Properties.NullText : "") : Member(row, Properties.DisplayMember)?.ToString();
             }
             set { }

@@ -104,7 +104,6 @@ namespace DevExpress.Utils.Layout
     public class TablePanelColumn : TablePanelEntity
     {
         public TablePanelColumn(TablePanelEntityStyle style, float width) : base(style, width) { }
-        public float Width { get { return Size; } set { Size = value; } }
     }
 
     public class TablePanelRow : TablePanelEntity
