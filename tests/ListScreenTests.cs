@@ -122,6 +122,9 @@ namespace ClientManager.Tests
                 screen.Show();
                 await Ui.Until(() => Ui.Get<TextEdit>(screen, "txtFirstName").Text != "");
                 Assert.Equal("Admin", Ui.Get<LookUpEdit>(screen, "lookupRole").Text);
+                var group = Ui.Get<GroupControl>(screen, "groupAccount");
+                foreach (var editor in new[] { "txtTitle", "txtFirstName", "txtLastName", "lookupRole" }.Select(n => Ui.Get<Control>(screen, n)))
+                    Assert.True(group.ClientRectangle.Contains(group.RectangleToClient(editor.RectangleToScreen(editor.ClientRectangle))), editor.Name);
 
                 Ui.Get<TextEdit>(screen, "txtFirstName").EditValue = "Ada";
                 Ui.Get<LookUpEdit>(screen, "lookupRole").EditValue = 1;

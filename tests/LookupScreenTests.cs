@@ -3,12 +3,14 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ClientManager.Models;
 using ClientManager.Properties;
 using ClientManager.ViewModels;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
@@ -97,6 +99,34 @@ namespace ClientManager.Tests
                 // The list is fetched again, so the row is a new view model holding the stored text.
                 await Ui.Until(() => vm.OrderTypes.Any(t => t.Id == sale.Id && t.Description == "Cash Sale"));
                 Assert.DoesNotContain(sale, vm.OrderTypes);
+            });
+        }
+
+        [Fact]
+        public void After_a_header_sort_Update_opens_the_record_of_the_row_clicked()
+        {
+            Ui.Run(async () =>
+            {
+                foreach (var name in new[] { "Thermal 80mm", "Laser A4" })
+                    await new AddOrUpdatePrinterTypeViewModel { TypeName = name, IsEnabled = true }.CreatePrinterType(Settings.Default.API_URI);
+                var screen = new ViewPrinterTypes();
+                await Open(screen, "gvPrinterTypes", 2);
+                var table = Ui.Get<GridControl>(screen, "gcPrinterTypes").Controls.OfType<DataGridView>().Single();
+                int column = table.Columns["TypeName"].Index;
+                var click = new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { click });
+
+                var shown = table.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[column].Value).ToList();
+                Assert.Equal(shown.OrderBy(n => n, StringComparer.CurrentCulture), shown);
+                table.CurrentCell = table.Rows[shown.IndexOf("Laser A4")].Cells[column];
+                string opened = null;
+                Ui.WhenShown<AddOrUpdatePrinterType>(dialog =>
+                {
+                    opened = Ui.Get<TextEdit>(dialog, "txtTypeName").Text;
+                    Ui.Raise(dialog, "btnCancel_Click");
+                });
+                Ui.Raise(screen, "btnUpdatePrinterType_Click");
+                Assert.Equal("Laser A4", opened);
             });
         }
 

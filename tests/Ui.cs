@@ -16,6 +16,7 @@ namespace ClientManager.Tests
     public static class Ui
     {
         private static readonly List<System.Windows.Forms.Timer> Timers = new List<System.Windows.Forms.Timer>();
+        private static Exception _handlerFailure;
 
         private static readonly Lazy<SynchronizationContext> Loop = new Lazy<SynchronizationContext>(() =>
         {
@@ -43,7 +44,13 @@ namespace ClientManager.Tests
             var done = new TaskCompletionSource<bool>();
             Loop.Value.Post(async _ =>
             {
-                try { await body(); done.SetResult(true); }
+                try
+                {
+                    _handlerFailure = null;
+                    await body();
+                    if (_handlerFailure != null) throw _handlerFailure;
+                    done.SetResult(true);
+                }
                 catch (Exception ex) { done.SetException(ex); }
                 finally
                 {
@@ -57,7 +64,10 @@ namespace ClientManager.Tests
             done.Task.GetAwaiter().GetResult();
         }
 
-        /// <summary>Handles the next visible form of type T once it shows, e.g. a modal dialog.</summary>
+        /// <summary>
+        /// Handles the next visible form of type T once it shows, e.g. a modal dialog. Where the
+        /// handler fails, the form is disposed and Until or Run reports the failure.
+        /// </summary>
         public static void WhenShown<T>(Action<T> handle, Func<T, bool> which = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
@@ -68,7 +78,8 @@ namespace ClientManager.Tests
                 if (form == null) return;
                 timer.Stop();
                 timer.Dispose();
-                handle(form);
+                try { handle(form); }
+                catch (Exception ex) { _handlerFailure = ex; form.Dispose(); }
             };
             timer.Start();
         }
@@ -96,6 +107,7 @@ namespace ClientManager.Tests
             var end = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
+                if (_handlerFailure != null) throw _handlerFailure;
                 if (DateTime.Now > end) throw new TimeoutException("Condition not met in time");
                 await Task.Delay(20);
             }
@@ -105,7 +117,15 @@ namespace ClientManager.Tests
         public static void Type(Control editor, object value)
         {
             ((BaseEdit)editor).EditValue = value;
-            typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new System.ComponentModel.CancelEventArgs() });
+            Leave(editor);
+        }
+
+        /// <summary>Moves the focus off an editor; fails where its validation keeps the focus there.</summary>
+        public static void Leave(Control editor)
+        {
+            var args = new System.ComponentModel.CancelEventArgs();
+            typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { args });
+            if (args.Cancel) throw new InvalidOperationException(editor.Name + " keeps the focus");
         }
 
         /// <summary>The file name box of a file dialog, which opens holding its default name.</summary>

@@ -53,5 +53,31 @@ namespace ClientManager.Tests
                 Assert.Equal("Till One", vm.Workstations[0].WorkstationName);
             });
         }
+
+        [Fact]
+        public void A_workstation_added_with_Machine_Name_left_empty_is_saved()
+        {
+            Ui.Run(async () =>
+            {
+                var company = await new CreateCompanyViewModel { CompanyName = "Empty Co", ClientId = "empty-client" }.CreateCompany(Settings.Default.API_URI);
+                var group = await new AddOrUpdateInventoryGroupViewModel(company.CompanyId, company.ClientId) { InventoryGroupName = "Empty Store" }.CreateInventoryGroup(Settings.Default.API_URI);
+                var screen = new ViewWorkstations(company.ClientId, group.Id);
+                screen.Show();
+                var vm = Ui.Get<ViewWorkstationsViewModel>(screen, "_vm");
+
+                Ui.WhenShown<AddOrUpdateWorkstation>(dialog =>
+                {
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtWorkstationName"), "Till 2");
+                    Ui.Leave(Ui.Get<TextEdit>(dialog, "txtMachineName"));
+                    Ui.Get<CheckEdit>(dialog, "chkHO_Enabled").Checked = true;
+                    Ui.Leave(Ui.Get<CheckEdit>(dialog, "chkHO_Enabled"));
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnAddWorkstation_Click");
+                await Ui.Until(() => vm.Workstations.Count == 1);
+                Assert.Equal("", vm.Workstations[0].MachineName);
+                Assert.True(vm.Workstations[0].HO_Enabled);
+            });
+        }
     }
 }

@@ -162,9 +162,27 @@ namespace DevExpress.XtraEditors
     {
         public XtraForm() { IconOptions = new XtraFormIconOptions(this); }
         public XtraFormIconOptions IconOptions { get; }
+        protected override bool ScaleChildren => false;
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) => XtraUserControl.ScaleNoSmaller(this, factor, specified, base.ScaleControl);
     }
 
-    public class XtraUserControl : UserControl { }
+    public class XtraUserControl : UserControl
+    {
+        protected override bool ScaleChildren => false;
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) => ScaleNoSmaller(this, factor, specified, base.ScaleControl);
+
+        /// <summary>
+        /// The designers' forms scale to this machine's font as they do to any other, but no
+        /// control gets smaller than the designer made it: the font here measures shorter than
+        /// the designers' font, and a shrunken button or label would cut off its whole caption.
+        /// </summary>
+        internal static void ScaleNoSmaller(Control owner, SizeF factor, BoundsSpecified specified, Action<SizeF, BoundsSpecified> scale)
+        {
+            factor = new SizeF(Math.Max(1f, factor.Width), Math.Max(1f, factor.Height));
+            scale(factor, specified);
+            foreach (Control child in owner.Controls) child.Scale(factor);
+        }
+    }
 
     /// <summary>The window XtraMessageBox shows: the message, and an OK button that closes it.</summary>
     public class XtraMessageBoxForm : XtraForm
@@ -230,11 +248,17 @@ namespace DevExpress.XtraEditors
         private object _editValue;
         protected bool Showing;
 
+        /// <summary>
+        /// A plain data binding hands a null value on as DBNull, and under Mono takes a null
+        /// EditValue back as DBNull too, which a string property refuses; so DBNull is held as
+        /// the editor's empty value.
+        /// </summary>
         public object EditValue
         {
             get => _editValue;
             set
             {
+                if (value is DBNull) value = EmptyValue;
                 if (Equals(_editValue, value)) return;
                 _editValue = value;
                 Showing = true;
@@ -245,6 +269,7 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
+        protected virtual object EmptyValue => null;
         protected abstract void ShowValue();
         protected virtual void OnEditValueChanged() { }
     }
@@ -252,6 +277,7 @@ namespace DevExpress.XtraEditors
     public class TextEdit : BaseEdit
     {
         protected readonly TextBox Box = new TextBox { Dock = DockStyle.Fill };
+        private bool _typing;
 
         public TextEdit() : this(false) { }
 
@@ -259,7 +285,12 @@ namespace DevExpress.XtraEditors
         {
             Box.Multiline = multiline;
             Controls.Add(Box);
-            Box.TextChanged += (s, e) => { if (!Showing) EditValue = ParseText(Box.Text); };
+            Box.TextChanged += (s, e) =>
+            {
+                if (Showing) return;
+                _typing = true;
+                try { EditValue = ParseText(Box.Text); } finally { _typing = false; }
+            };
             Box.Validating += (s, e) => OnValidating(e);
         }
 
@@ -277,8 +308,10 @@ namespace DevExpress.XtraEditors
             base.OnHandleCreated(e);
         }
 
+        protected override object EmptyValue => ParseText("");
         protected virtual object ParseText(string text) => text;
-        protected override void ShowValue() => Box.Text = FormatValue(EditValue);
+        /// <summary>The text the user types stays as typed; only a value set from outside is shown formatted.</summary>
+        protected override void ShowValue() { if (!_typing) Box.Text = FormatValue(EditValue); }
         protected virtual string FormatValue(object value) => value == null ? "" : Convert.ToString(value, CultureInfo.CurrentCulture);
     }
 

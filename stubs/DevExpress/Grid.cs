@@ -170,6 +170,7 @@ namespace DevExpress.XtraGrid.Columns
 
         public new void AddRange(IEnumerable<GridColumn> columns)
         {
+            columns = columns.ToList();
             foreach (var c in columns) c.View = _view;
             base.AddRange(columns);
             _view.RefreshColumns();
@@ -252,6 +253,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.Table.CurrentCellChanged += (s, e) => { if (!_filling && _grid.Table.CurrentCell != null) FocusedRowHandle = _grid.Table.CurrentCell.RowIndex; };
                 _grid.Table.CurrentCellDirtyStateChanged += (s, e) => { if (_grid.Table.IsCurrentCellDirty) _grid.Table.CommitEdit(DataGridViewDataErrorContexts.Commit); };
                 _grid.Table.CellValueChanged += (s, e) => { if (!_filling) WriteCell(e.RowIndex, e.ColumnIndex); };
+                _grid.Table.ColumnHeaderMouseClick += (s, e) => SortBy((GridColumn)_grid.Table.Columns[e.ColumnIndex].Tag);
                 RefreshColumns();
             }
         }
@@ -336,6 +338,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 shown.Width = column.Width;
                 shown.Tag = column;
                 shown.ReadOnly = !(OptionsBehavior.Editable && column.OptionsColumn.AllowEdit);
+                shown.SortMode = DataGridViewColumnSortMode.Programmatic;
                 table.Columns.Add(shown);
             }
             _filling = false;
@@ -349,6 +352,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             var table = _grid.Table;
             _filling = true;
             table.Rows.Clear();
+            foreach (DataGridViewColumn c in table.Columns)
+                c.HeaderCell.SortGlyphDirection = (SortOrder)((GridColumn)c.Tag).SortOrder;
             if (table.Columns.Count > 0)
             foreach (int index in _rows)
             {
@@ -372,6 +377,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             catch (InvalidOperationException) { }
             finally { _filling = false; }
+        }
+
+        /// <summary>
+        /// A header click sorts by that column alone, ascending first and then the other way, and
+        /// the focus stays on the row it was on.
+        /// </summary>
+        private void SortBy(GridColumn column)
+        {
+            int focusedRow = GetFocusedDataSourceRowIndex();
+            var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            foreach (var other in Columns.Where(c => c != column && c.SortOrder != ColumnSortOrder.None)) other.SortOrder = ColumnSortOrder.None;
+            column.SortOrder = order;
+            if (focusedRow >= 0) FocusedRowHandle = _rows.IndexOf(focusedRow);
         }
 
         private void WriteCell(int row, int column)

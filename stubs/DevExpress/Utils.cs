@@ -191,8 +191,8 @@ namespace DevExpress.Utils.Layout
                 var panel = (TablePanel)container;
                 var area = panel.DisplayRectangle;
                 var children = panel.Controls.Cast<Control>().Where(c => c.Visible || !panel.Created).ToList();
-                int[] cols = Sizes(panel.Columns.Cast<TablePanelEntity>().ToList(), area.Width, i => Largest(panel, children, i, 0, 2, c => c.Width + c.Margin.Horizontal));
-                int[] rows = Sizes(panel.Rows.Cast<TablePanelEntity>().ToList(), area.Height, i => Largest(panel, children, i, 1, 3, c => c.Height + c.Margin.Vertical));
+                int[] cols = Sizes(panel.Columns.Cast<TablePanelEntity>().ToList(), area.Width, i => Largest(panel, children, i, 0, 2, c => Preferred(c).Width + c.Margin.Horizontal));
+                int[] rows = Sizes(panel.Rows.Cast<TablePanelEntity>().ToList(), area.Height, i => Largest(panel, children, i, 1, 3, c => Preferred(c).Height + c.Margin.Vertical));
                 foreach (Control child in panel.Controls)
                 {
                     var cell = panel.Cell(child);
@@ -201,16 +201,21 @@ namespace DevExpress.Utils.Layout
                         cols.Skip(cell[0]).Take(cell[2]).Sum(), rows.Skip(cell[1]).Take(cell[3]).Sum());
                     bounds = new Rectangle(bounds.X + child.Margin.Left, bounds.Y + child.Margin.Top,
                         Math.Max(0, bounds.Width - child.Margin.Horizontal), Math.Max(0, bounds.Height - child.Margin.Vertical));
+                    // Such a child keeps its own height even where its row is smaller; the panel's
+                    // edge clips what reaches past it.
                     if (child.Dock == DockStyle.Top || child.Dock == DockStyle.None)
-                        bounds.Height = Math.Min(bounds.Height, child.Height);
+                        bounds.Height = child.Height;
                     else if (child.Dock == DockStyle.Bottom)
-                        bounds = new Rectangle(bounds.X, bounds.Bottom - Math.Min(bounds.Height, child.Height), bounds.Width, Math.Min(bounds.Height, child.Height));
+                        bounds = new Rectangle(bounds.X, bounds.Bottom - child.Height, bounds.Width, child.Height);
                     child.Bounds = bounds;
                     // Mono does not lay a child out again when a layout engine resizes it.
                     child.PerformLayout();
                 }
                 return false;
             }
+
+            /// <summary>A label that sizes itself prefers the size its text needs; any other child its own size.</summary>
+            private static Size Preferred(Control child) => child is Label && child.AutoSize ? child.PreferredSize : child.Size;
 
             private static int Largest(TablePanel panel, List<Control> children, int index, int at, int spanAt, Func<Control, int> size)
             {
