@@ -18,9 +18,9 @@ namespace ClientManager.Tests
     [Collection("api")]
     public class ClientInformationTests
     {
-        private static async Task<Company> NewCompany(string name)
+        private static async Task<Company> NewCompany(string name, bool allowCreateInventory = false)
         {
-            var vm = new CreateCompanyViewModel { CompanyName = name, ClientId = Guid.NewGuid().ToString("N"), OperatingVersion = "BETA" };
+            var vm = new CreateCompanyViewModel { CompanyName = name, ClientId = Guid.NewGuid().ToString("N"), OperatingVersion = "BETA", AllowCreateInventory = allowCreateInventory };
             return await vm.CreateCompany(Settings.Default.API_URI);
         }
 
@@ -65,12 +65,12 @@ namespace ClientManager.Tests
         }
 
         [Fact]
-        public void Saving_a_company_sends_its_edits_and_a_blank_name_is_refused()
+        public void Saving_a_company_sends_its_edits_keeps_Allow_Create_Inventory_and_a_blank_name_is_refused()
         {
             Ui.Run(async () =>
             {
                 var messages = Ui.CollectMessages();
-                var company = await NewCompany("Before Save");
+                var company = await NewCompany("Before Save", allowCreateInventory: true);
                 var control = await Pick(company);
 
                 Ui.Get<TextEdit>(control, "txtCompanyName").EditValue = "  ";
@@ -90,21 +90,25 @@ namespace ClientManager.Tests
                 var saved = reloaded.Companies.Single(c => c.Id == company.CompanyId);
                 Assert.Equal("After Save", saved.CompanyName);
                 Assert.True(saved.Active);
+                Assert.True(saved.AllowCreateInventory);
             });
         }
 
         [Fact]
-        public void The_lookup_plus_button_creates_a_company_and_selects_it()
+        public void The_lookup_plus_button_creates_a_company_shows_it_and_saves_its_own_values()
         {
             Ui.Run(async () =>
             {
-                var control = new ClientSelectionControl();
-                Ui.Host(control);
+                var messages = Ui.CollectMessages();
+                var before = await NewCompany("Loaded Before Plus");
+                await NewGroup(before, "Loaded Store");
+                var control = await Pick(before);
                 var clientId = Guid.NewGuid().ToString("N");
                 Ui.WhenShown<CreateCompany>(dialog =>
                 {
                     Ui.Get<TextEdit>(dialog, "txtCompanyName").EditValue = "Plus Co";
                     Ui.Get<TextEdit>(dialog, "txtClientId").EditValue = clientId;
+                    Ui.Get<LookUpEdit>(dialog, "lookupOperatingVersions").EditValue = "PROD";
                     Ui.Raise(dialog, "btnSave_Click");
                 });
                 Ui.Raise(control, "lookupClient_Properties_ButtonClick", new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Plus)));
@@ -114,6 +118,19 @@ namespace ClientManager.Tests
                 Assert.True(vm.SelectedCompany.Id > 0);
                 Assert.Equal(clientId, Ui.Get<LookUpEdit>(control, "lookupClient").EditValue);
                 Assert.Equal("Plus Co", Ui.Get<LookUpEdit>(control, "lookupClient").Text);
+                Assert.Equal("Plus Co", Ui.Get<TextEdit>(control, "txtCompanyName").Text);
+                Assert.Equal(clientId, Ui.Get<TextEdit>(control, "txtClientId").Text);
+                await Ui.Until(() => Ui.Get<GridView>(control, "gvInventoryGroups").RowCount == 0);
+
+                Ui.Get<TextEdit>(control, "txtCompanyName").EditValue = "Plus Co Renamed";
+                Ui.Raise(control, "btnSave_Click");
+                await Ui.Until(() => messages.Count == 1);
+                var reloaded = new ClientSelectionViewModel();
+                reloaded.GetClients();
+                await Ui.Until(() => reloaded.Companies.Any(c => c.ClientId == clientId));
+                var saved = reloaded.Companies.Single(c => c.ClientId == clientId);
+                Assert.Equal("Plus Co Renamed/PROD", saved.CompanyName + "/" + saved.OperationVersion);
+                Assert.Equal("Loaded Before Plus", reloaded.Companies.Single(c => c.Id == before.CompanyId).CompanyName);
             });
         }
 

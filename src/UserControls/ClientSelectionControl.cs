@@ -41,7 +41,8 @@ namespace ClientManager.UserControls
 
         /// <summary>
         /// Handles the lookup's Plus button. A company created in the dialog is added to the list
-        /// and selected in the lookup by its ClientId, which is the lookup's ValueMember.
+        /// and selected in the lookup by its ClientId, which is the lookup's ValueMember, then
+        /// shown as picking it in the lookup shows it.
         /// </summary>
         private void lookupClient_Properties_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
@@ -56,6 +57,7 @@ namespace ClientManager.UserControls
                         _vm.Companies.Add(companyViewModel);
                         _vm.SelectedCompany = companyViewModel;
                         lookupClient.EditValue = _vm.SelectedCompany.ClientId;
+                        lookupClient_CloseUp(lookupClient, new CloseUpEventArgs(_vm.SelectedCompany.ClientId));
                     }
                 }
             }

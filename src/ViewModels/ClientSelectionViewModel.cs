@@ -225,9 +225,7 @@ namespace ClientManager.ViewModels
             company.ClientId = SelectedCompany.ClientId;
             company.ConnectionString = SelectedCompany.ConnectionString;
             company.Active = SelectedCompany.Active;
-            // This is always sent as false, whatever the view model holds. Any company saved
-            // through this screen loses the setting.
-            company.AllowCreateInventory = false;
+            company.AllowCreateInventory = SelectedCompany.AllowCreateInventory;
             company.EnableAccounting = SelectedCompany.EnableAccounting;
             company.EnableBi = SelectedCompany.EnableBi;
             company.EnableEstimates = SelectedCompany.EnableEstimates;

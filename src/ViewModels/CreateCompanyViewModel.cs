@@ -247,7 +247,6 @@ namespace ClientManager.ViewModels
             company.ConnectionString = ConnectionString ?? String.Empty;
             company.IsLAN = IsLAN;
             company.Active = Active;
-            // Unlike UpdateCompany, creation sends the user's AllowCreateInventory choice.
             company.AllowCreateInventory = AllowCreateInventory;
             company.EnableBi = EnableBi;
             company.EnableEstimates = EnableEstimates;
