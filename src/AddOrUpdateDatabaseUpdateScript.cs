@@ -43,7 +43,10 @@ namespace ClientManager
             lookupScriptType.Properties.DisplayMember = "Display";
             lookupScriptType.Properties.ValueMember = "Id";
             DialogLayout.Bind(txtName, _vm, "Name");
-            DialogLayout.Bind(lookupScriptType, _vm, "ScriptType");
+            // The lookup's values are long Ids, so the int ScriptType is shown as a long.
+            var scriptType = new Binding("EditValue", _vm, "ScriptType", true, DataSourceUpdateMode.OnPropertyChanged);
+            scriptType.Format += (s, e) => e.Value = Convert.ToInt64(e.Value);
+            lookupScriptType.DataBindings.Add(scriptType);
             DialogLayout.Bind(memoScriptPayload, _vm, "ScriptPayload");
             DialogLayout.Bind(chkAllowAlpha, _vm, "AllowAlpha");
             DialogLayout.Bind(chkAllowBeta, _vm, "AllowBeta");
@@ -62,6 +65,12 @@ namespace ClientManager
             if (string.IsNullOrWhiteSpace(txtName.Text))
             {
                 XtraMessageBox.Show("Name is required");
+                return;
+            }
+
+            if (string.IsNullOrWhiteSpace(memoScriptPayload.Text))
+            {
+                XtraMessageBox.Show("Script Payload is required");
                 return;
             }
 

@@ -72,6 +72,8 @@ namespace ClientManager
             await _vm.GetAccounts();
             bsAccounts.DataSource = _vm.Accounts;
             gvAccounts.RefreshData();
+            // The focused row number may not change on a reload, so its new account is shown here.
+            gvAccounts_FocusedRowChanged(gvAccounts, new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs(gvAccounts.FocusedRowHandle, gvAccounts.FocusedRowHandle));
             progressPanel1.Hide();
         }
 

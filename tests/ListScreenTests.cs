@@ -136,12 +136,23 @@ namespace ClientManager.Tests
                 Assert.Equal("Ada", stored.Accounts.Single(a => a.Email == ApiFixture.Email).FirstName);
                 Assert.Equal(1, stored.Accounts.Single(a => a.Email == ApiFixture.Email).Role);
 
+                // After Reload Accounts the editors edit the reloaded account, and a save shows in the grid.
+                var vm = Ui.Get<ViewAccountsViewModel>(screen, "_vm");
+                var before = vm.Accounts.Single(a => a.Email == ApiFixture.Email);
+                Ui.Raise(screen, "btnReload_Click");
+                await Ui.Until(() => vm.Accounts.Count > 0 && !vm.Accounts.Contains(before) && !Ui.Get<ProgressPanel>(screen, "progressPanel1").Visible);
+                Ui.Get<TextEdit>(screen, "txtTitle").EditValue = "Prof";
+                Ui.Raise(screen, "btnSaveAccount_Click");
+                await Ui.Until(() => messages.Count == 2);
+                var table = Ui.Get<DevExpress.XtraGrid.GridControl>(screen, "gcAccounts").Controls.OfType<DataGridView>().Single();
+                Assert.Equal("Prof", table.CurrentRow.Cells["Title"].Value);
+
                 var token = Settings.Default.UserToken;
                 Settings.Default.UserToken = "made-up";
                 Ui.Raise(screen, "btnSaveAccount_Click");
-                await Ui.Until(() => messages.Count == 2);
+                await Ui.Until(() => messages.Count == 3);
                 Settings.Default.UserToken = token;
-                Assert.Equal("Unauthorized", messages[1]);
+                Assert.Equal("Unauthorized", messages[2]);
             });
         }
     }

@@ -167,10 +167,11 @@ namespace ClientManager.Tests
         }
 
         [Fact]
-        public void Db_update_scripts_are_added_per_GO_batch_encrypted_and_shown_filtered_to_alpha()
+        public void Db_update_scripts_are_added_per_GO_batch_encrypted_shown_filtered_to_alpha_and_updated()
         {
             Ui.Run(async () =>
             {
+                var messages = Ui.CollectMessages();
                 var stored = new ViewDbUpdateScriptsViewModel();
                 await stored.GetDbUpdateScriptsAsync(Settings.Default.API_URI);
                 int before = stored.DbUpdateScripts.Count;
@@ -185,6 +186,7 @@ namespace ClientManager.Tests
                     {
                         Ui.Type(Ui.Get<TextEdit>(dialog, "txtName"), name);
                         Ui.Get<LookUpEdit>(dialog, "lookupScriptType").EditValue = 1L;
+                        if (alpha) Ui.Raise(dialog, "btnSave_Click");
                         Ui.Type(Ui.Get<MemoEdit>(dialog, "memoScriptPayload"), $"CREATE TABLE {name}1 (Id INT)\r\nGO\r\nCREATE TABLE {name}2 (Id INT)");
                         Ui.Get<CheckEdit>(dialog, "chkAllowAlpha").Checked = alpha;
                         Ui.Raise(dialog, "btnSave_Click");
@@ -193,6 +195,7 @@ namespace ClientManager.Tests
                     await Ui.Until(() => vm.DbUpdateScripts.Any(s => s.Name == name + "_2"));
                 }
 
+                Assert.Equal(new[] { "Script Payload is required" }, messages);
                 Assert.Equal(before + 4, vm.DbUpdateScripts.Count);
                 var second = vm.DbUpdateScripts.Single(s => s.Name == "Tills_2");
                 Assert.Equal("CREATE TABLE Tills2 (Id INT)" + Environment.NewLine + "GO", second.ScriptPayload);
@@ -207,6 +210,20 @@ namespace ClientManager.Tests
                     var raw = await client.GetStringAsync(Settings.Default.API_URI + "/DbUpdateScripts");
                     Assert.DoesNotContain("Tills2", raw);
                 }
+
+                // The update dialog shows the stored type, and a save that leaves it keeps it.
+                view.FocusedRowHandle = shown.IndexOf("Tills_1");
+                string type = null;
+                Ui.WhenShown<AddOrUpdateDatabaseUpdateScript>(dialog =>
+                {
+                    type = Ui.Get<LookUpEdit>(dialog, "lookupScriptType").Text;
+                    Ui.Type(Ui.Get<TextEdit>(dialog, "txtName"), "Tills_1 renamed");
+                    Ui.Raise(dialog, "btnSave_Click");
+                });
+                Ui.Raise(screen, "btnUpdateDatabaseUpdateScript_Click");
+                await Ui.Until(() => vm.DbUpdateScripts.Any(s => s.Name == "Tills_1 renamed"));
+                Assert.Equal("Table", type);
+                Assert.Equal(1, vm.DbUpdateScripts.Single(s => s.Name == "Tills_1 renamed").ScriptType);
             });
         }
 

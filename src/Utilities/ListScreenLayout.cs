@@ -12,7 +12,7 @@ namespace ClientManager.Utilities
     /// <summary>
     /// Lays out the list screens as ViewOrderStatuses is laid out: title, Add and Update buttons
     /// and the progress panel on the left, and the read-only grid of the bound list beside them
-    /// with one column a field.
+    /// with one column a field. A long title reaches over the grid's column.
     /// </summary>
     internal static class ListScreenLayout
     {
@@ -38,6 +38,7 @@ namespace ClientManager.Utilities
                 table.Controls.Add(column[row]);
                 table.SetRow(column[row], row);
             }
+            table.SetColumnSpan(label, 2);
             table.Controls.Add(grid);
             table.SetColumn(grid, 1);
             table.SetRow(grid, 1);
