@@ -41,6 +41,7 @@ namespace DevExpress.XtraGrid
             MultiSelect = false,
             RowHeadersVisible = false,
             AutoGenerateColumns = false,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
         };
 
         /// <summary>Shows the active column filters; unchecking it shows every row.</summary>
@@ -335,11 +336,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 DataGridViewColumn shown = propertyType == typeof(bool) ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 shown.Name = column.FieldName;
                 shown.HeaderText = column.Header;
-                shown.Width = column.Width;
+                shown.FillWeight = column.Width;
                 shown.Tag = column;
                 shown.ReadOnly = !(OptionsBehavior.Editable && column.OptionsColumn.AllowEdit);
                 shown.SortMode = DataGridViewColumnSortMode.Programmatic;
                 table.Columns.Add(shown);
+                // Columns share the grid's width by their Width, but none is narrower than its header:
+                // where they do not fit, the grid scrolls.
+                shown.MinimumWidth = Math.Max(shown.HeaderCell.PreferredSize.Width, column.MinWidth);
             }
             _filling = false;
             ShowRows();

@@ -128,7 +128,7 @@ namespace DevExpress.Utils.Layout
     /// Lays its children out in a grid of columns and rows. Absolute entries keep their size,
     /// AutoSize entries take the largest preferred size of their single-span children (or their
     /// own size when they have none), and Relative entries share what is left by weight. When no
-    /// entry is Relative, the last one takes the rest.
+    /// entry is Relative, the last one takes the rest, so the entries end at the panel's edge.
     /// </summary>
     public class TablePanel : Panel, ISupportInitialize
     {
@@ -180,7 +180,7 @@ namespace DevExpress.Utils.Layout
                         sizes[i] = (int)(rest * entities[i].Size / weights);
             }
             else if (entities.Count > 0)
-                sizes[entities.Count - 1] += rest;
+                sizes[entities.Count - 1] = Math.Max(0, available - used + sizes[entities.Count - 1]);
             return sizes;
         }
 
