@@ -82,9 +82,9 @@ namespace ClientManager
             else
             {
                 var response = await _vm.CreateWorkstation();
-                // A new record counts as created only when the server assigns a positive id; zero
-                // or less keeps the dialog open.
-                if (response.WorkstationId > 0)
+                // A new record counts as created only when the server assigns a positive id; no
+                // record, or an id of zero or less, keeps the dialog open.
+                if (response?.WorkstationId > 0)
                     DialogResult = DialogResult.OK;
                 else
                 {

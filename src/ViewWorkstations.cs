@@ -152,7 +152,7 @@ namespace ClientManager
 
         private async Task<string> Update(ClearWorkstationRegistration workstation, string uri)
         {
-            HttpClient client = HttpUtility.BuildHttpClient(uri);
+            using HttpClient client = HttpUtility.BuildHttpClient(uri);
             // Each call builds a new client and sends the stored user token as a Bearer header.
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer",Properties.Settings.Default.UserToken);
             var jsonBody = JsonConvert.SerializeObject(workstation);
@@ -161,7 +161,7 @@ namespace ClientManager
 
             // PutAsync does not throw on a non-success status code. The error body is returned and
             // fails the caller's success check.
-            var response = await client.PutAsync(postEndPoint, stringContent);
+            using var response = await client.PutAsync(postEndPoint, stringContent);
             if (response != null)
             {
                 string body = response.Content.ReadAsStringAsync().Result;

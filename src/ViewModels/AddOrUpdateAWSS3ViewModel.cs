@@ -51,7 +51,7 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Builds the record from the form without Id and posts it. Returns the service's copy, or
-        /// null if no response object came back. The secret key travels in the JSON body.
+        /// null if no response object or a failed status came back. The secret key travels in the JSON body.
         /// </summary>
         public async Task<AWSS3> CreateAWSS3(string uri)
         {
@@ -73,7 +73,7 @@ namespace ClientManager.ViewModels
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             string postEndPoint = "/AWSS3";
             var response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 AWSS3 wsResponse = JsonConvert.DeserializeObject<AWSS3>(body);
@@ -102,10 +102,10 @@ namespace ClientManager.ViewModels
                 SecretAccessKey = this.SecretAccessKey               
             };
 
-            HttpClientHandler handler = new HttpClientHandler();
+            using HttpClientHandler handler = new HttpClientHandler();
             // Headers are set explicitly on this client: JSON Accept, Cache-Control no-cache and
             // the bearer token.
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
             client.DefaultRequestHeaders.CacheControl.NoCache = true;

@@ -324,8 +324,8 @@ namespace ClientManager.ViewModels
         /// </summary>
         private async Task<string> Update(InventoryGroup inventoryGroup, string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
-            HttpClient client = HttpUtility.BuildHttpClient(uri);
+            using HttpClientHandler handler = new HttpClientHandler();
+            using HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
             var jsonBody = JsonConvert.SerializeObject(inventoryGroup);
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
@@ -333,7 +333,7 @@ namespace ClientManager.ViewModels
             // The route Id is taken from the record, which UpdateInventoryGroup fills from the
             // form's Id.
             string postEndPoint = $"/InventoryGroups/{inventoryGroup.Id}";
-            var response = await client.PutAsync(postEndPoint, stringContent);
+            using var response = await client.PutAsync(postEndPoint, stringContent);
             if (response != null)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
@@ -347,18 +347,18 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// POSTs the group to the create route and parses the reply body into an InventoryGroup.
-        /// Returns null when no response object came back.
+        /// Returns null when no response object or a failed status came back.
         /// </summary>
         private async Task<InventoryGroup> Create(InventoryGroup inventoryGroup, string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
-            HttpClient client = HttpUtility.BuildHttpClient(uri);
+            using HttpClientHandler handler = new HttpClientHandler();
+            using HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
             var jsonBody = JsonConvert.SerializeObject(inventoryGroup);
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             string postEndPoint = "/InventoryGroups/create";
-            var response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            using var response = await client.PostAsync(postEndPoint, stringContent);
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 InventoryGroup wsResponse = JsonConvert.DeserializeObject<InventoryGroup>(body);

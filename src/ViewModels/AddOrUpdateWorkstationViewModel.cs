@@ -382,7 +382,7 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Posts to /Workstations/create rather than the collection root. The reply is parsed as
-        /// the created Workstation, and an empty body gives null.
+        /// the created Workstation, and an empty body or a failed status gives null.
         /// </summary>
         private async Task<Workstation> Create(CreateOrUpdateWorkstationRequest workstation, string uri)
         {
@@ -392,7 +392,7 @@ namespace ClientManager.ViewModels
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             var postEndPoint = "/Workstations/create";
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 string body = response.Content.ReadAsStringAsync().Result;
 

@@ -76,8 +76,8 @@ namespace ClientManager.ViewModels
         /// </summary>
         private async Task<AuthenticationResponse> AuthenticateWithAPI(AuthenticationRequest authRequest, string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
-            var client = new HttpClient(handler)
+            using HttpClientHandler handler = new HttpClientHandler();
+            using var client = new HttpClient(handler)
             {
                 BaseAddress = new Uri(uri)
             };
@@ -91,7 +91,7 @@ namespace ClientManager.ViewModels
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             var postEndPoint = "/Accounts/authenticate";
             
-            HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
+            using HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
             if (response != null) {
                 string body = response.Content.ReadAsStringAsync().Result;
 

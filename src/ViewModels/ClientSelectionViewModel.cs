@@ -45,20 +45,27 @@ namespace ClientManager.ViewModels
         }
         /// <summary>
         /// Clears the list first, so the grid is empty while the request runs. A null result leaves
-        /// it empty. An unauthorized response also ends with no rows.
+        /// it empty. A failed response or request also ends with no rows.
         /// </summary>
         internal async void GetClients()
         {
             // The existing collection is cleared and refilled, not replaced, so controls bound to
             // it keep the same instance.
             Companies.Clear();
-            List<Company> companies = await GetCompanyInformation(ClientManager.Properties.Settings.Default.API_URI);
-            if (companies != null)
+            try
             {
-                foreach (Company company in companies?.ToList())
+                List<Company> companies = await GetCompanyInformation(ClientManager.Properties.Settings.Default.API_URI);
+                if (companies != null)
                 {
-                    Companies.Add(new CompanyViewModel(company));
+                    foreach (Company company in companies?.ToList())
+                    {
+                        Companies.Add(new CompanyViewModel(company));
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
             }
         }
         /// <summary>
@@ -85,8 +92,8 @@ namespace ClientManager.ViewModels
         /// </summary>
         private async Task<List<InventoryGroup>> GetInventoryGroupsByCompanyIdFromApi(string uri, int companyId)
         {
-            HttpClientHandler handler = new HttpClientHandler();
-            HttpClient client = new HttpClient(handler)
+            using HttpClientHandler handler = new HttpClientHandler();
+            using HttpClient client = new HttpClient(handler)
             {
                 BaseAddress = new Uri(uri)
             };
@@ -98,17 +105,15 @@ namespace ClientManager.ViewModels
             // which is handled below.
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Properties.Settings.Default.UserToken);
             string getEndPoint = string.Format("/InventoryGroups/by-company/{0}",companyId);
-            HttpResponseMessage response = await client.GetAsync(getEndPoint);
+            using HttpResponseMessage response = await client.GetAsync(getEndPoint);
             if (response != null)
             {
-                // A 401 is reported as an empty list, not an error, so the caller shows no
-                // locations and gets no sign that login failed.
-                if (response.StatusCode == HttpStatusCode.Unauthorized)
+                // A 401 or any other failed status is reported as an empty list, not an error, so
+                // the caller shows no locations and gets no sign that login failed.
+                if (!response.IsSuccessStatusCode)
                 {
                     return new List<InventoryGroup>();
                 }
-                // Any other status, including server errors, goes on to deserialization. A
-                // non-JSON error body would throw here.
                 string body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<List<InventoryGroup>>(body);
                 return wsResponse;
@@ -184,7 +189,7 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Fetches every company visible to the current token from GET /Companies. It returns an
-        /// empty list on 401.
+        /// empty list on 401 or any other failed status.
         /// </summary>
         private async Task<List<Company>> GetCompanyInformation(string uri)
         {
@@ -195,7 +200,7 @@ namespace ClientManager.ViewModels
             HttpResponseMessage response = await client.GetAsync(getEndPoint);
             if (response != null)
             {
-                if (response.StatusCode == HttpStatusCode.Unauthorized)
+                if (!response.IsSuccessStatusCode)
                 {
                     return new List<Company>();
                 }

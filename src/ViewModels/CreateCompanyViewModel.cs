@@ -223,13 +223,12 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Posts the new company and returns the company the server sends back, which includes any
-        /// id it assigns. The status is not checked, so an error body may deserialize to a mostly
-        /// empty Company or throw.
+        /// id it assigns, or null when the request fails with an error status.
         /// </summary>
         public async Task<Company> CreateCompany(string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
-            HttpClient client = new HttpClient(handler)
+            using HttpClientHandler handler = new HttpClientHandler();
+            using HttpClient client = new HttpClient(handler)
             {
                 BaseAddress = new Uri(uri)
             };
@@ -262,8 +261,8 @@ namespace ClientManager.ViewModels
             company.OperatingVersion = OperatingVersion;
             var jsonBody = JsonConvert.SerializeObject(company);
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            using HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
+            if (response != null && response.IsSuccessStatusCode)
             {
                 string body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<ClientManager.Models.Company>(body);

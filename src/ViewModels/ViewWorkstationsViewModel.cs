@@ -78,11 +78,11 @@ namespace ClientManager.ViewModels
 
             if (response != null)
             {
-                // A 401 is reported as an empty list, indistinguishable in the view from a store
-                // with no workstations.
-                if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                // A 401 or any other failed status is reported as an empty list, indistinguishable
+                // in the view from a store with no workstations.
+                if (!response.IsSuccessStatusCode)
                 {
-                    // Unauthorized, return an empty collection
+                    // Unauthorized or failed, return an empty collection
                     return new List<Workstation>();
                 }
 
