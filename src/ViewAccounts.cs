@@ -110,7 +110,7 @@ namespace ClientManager
                 _selectedAccount.Role = role;
             var result = await _vm.SaveAccountAsync(_selectedAccount);
             gvAccounts.RefreshData();
-            XtraMessageBox.Show(result == "Unauthorized" ? "Unauthorized" : "Account Saved");
+            XtraMessageBox.Show(result == "Updated" ? "Account Saved" : result);
         }
     }
 }

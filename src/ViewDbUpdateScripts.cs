@@ -35,11 +35,19 @@ namespace ClientManager
 
         private async Task LoadData()
         {
-            // The progress panel stays visible until the fetch completes.
+            // The progress panel stays visible until the fetch completes or fails.
             progressPanel1.Show();
-            await _vm.GetDbUpdateScriptsAsync(Properties.Settings.Default.API_URI);
-            // The source is reassigned after each load so the grid binds to the list just fetched.
-            this.bsDatabaseUpdateScripts.DataSource = _vm.DbUpdateScripts;
+            try
+            {
+                await _vm.GetDbUpdateScriptsAsync(Properties.Settings.Default.API_URI);
+                // The source is reassigned after each load so the grid binds to the list just
+                // fetched.
+                this.bsDatabaseUpdateScripts.DataSource = _vm.DbUpdateScripts;
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(ex.Message);
+            }
             progressPanel1.Hide();
         }
 
@@ -152,17 +160,17 @@ namespace ClientManager
                     var success = vm.UpdateDbUpdateScript(Properties.Settings.Default.API_URI).Result;
                     // The service reply is compared with the exact text including its surrounding
                     // quotes. Any other reply stops the loop, and the remaining items are not
-                    // sent.
+                    // sent. The message is shown when the worker completes.
                     if (success != "\"Updated Successfully\"")
                     {
-                        XtraMessageBox.Show("Issue Updating DbUpdateScript");
+                        e.Result = "Issue Updating DbUpdateScript";
                         break;
                     }
                 }
             }
             catch (Exception x)
             {
-                XtraMessageBox.Show(x.Message);
+                e.Result = x.Message;
             }
         }
 
@@ -176,7 +184,7 @@ namespace ClientManager
             try
             {
                 progressPanel1.Hide();
-                XtraMessageBox.Show("Save Complete");
+                XtraMessageBox.Show(e.Result as string ?? "Save Complete");
             }
             catch (Exception x)
             {

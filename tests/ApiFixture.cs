@@ -20,15 +20,24 @@ namespace ClientManager.Tests
 
         public ApiFixture()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FreePort();
             _server = new ApiServer.Server(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.json"));
             Settings.Default.API_URI = $"http://127.0.0.1:{port}";
             var vm = new AuthenticationViewModel { Email = Email, Password = Password };
             Settings.Default.UserToken = vm.Authenticate().Result.Authentication.JwtToken;
         }
+
+        private static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>An address on this machine where nothing listens, as when the service is down.</summary>
+        public static string Unreachable() => $"http://127.0.0.1:{FreePort()}";
 
         public void Dispose() => _server.Dispose();
     }

@@ -153,7 +153,28 @@ namespace ClientManager.Tests
                 await Ui.Until(() => messages.Count == 3);
                 Settings.Default.UserToken = token;
                 Assert.Equal("Unauthorized", messages[2]);
+
+                // An account the service does not hold is not reported as saved.
+                Assert.Equal("NotFound", await vm.SaveAccountAsync(new AccountViewModel(new ClientManager.Models.Account { Id = 999 })));
             });
+        }
+
+        [Fact]
+        public async Task App_permissions_are_neither_listed_nor_created_with_a_token_the_service_did_not_issue()
+        {
+            var token = Settings.Default.UserToken;
+            Settings.Default.UserToken = "made-up";
+            try
+            {
+                var list = new ViewAppPermissionsViewModel();
+                await list.GetAppPermissionsAsync(Settings.Default.API_URI);
+                Assert.Empty(list.AppPermissions);
+                Assert.Null(await new AddOrUpdateAppPermissionViewModel { Display = "Refused" }.CreateAppPermission(Settings.Default.API_URI));
+            }
+            finally
+            {
+                Settings.Default.UserToken = token;
+            }
         }
     }
 }

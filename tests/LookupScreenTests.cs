@@ -228,6 +228,46 @@ namespace ClientManager.Tests
         }
 
         [Fact]
+        public async Task A_db_update_script_is_cut_only_at_lines_holding_GO()
+        {
+            Assert.True(await new AddOrUpdateDbUpdateScriptViewModel { Name = "Category", ScriptType = 1, ScriptPayload = "SELECT CATEGORY FROM Items\r\nGO\r\nSELECT 1", AllowAlpha = true }
+                .CreateDbUpdateScrupt(Settings.Default.API_URI));
+            var stored = new ViewDbUpdateScriptsViewModel();
+            await stored.GetDbUpdateScriptsAsync(Settings.Default.API_URI);
+            var pieces = stored.DbUpdateScripts.Where(s => s.Name.StartsWith("Category")).ToList();
+            Assert.Equal(new[] { "Category_1", "Category_2" }, pieces.Select(s => s.Name));
+            Assert.StartsWith("SELECT CATEGORY FROM Items", pieces[0].ScriptPayload);
+        }
+
+        [Fact]
+        public void Db_update_scripts_report_a_missing_payload_a_refused_batch_and_a_service_that_is_down()
+        {
+            var uri = Settings.Default.API_URI;
+            var token = Settings.Default.UserToken;
+            try
+            {
+                Ui.Run(async () =>
+                {
+                    var messages = Ui.CollectMessages();
+                    Assert.False(await new AddOrUpdateDbUpdateScriptViewModel { Name = "NoPayload", ScriptType = 1 }.CreateDbUpdateScrupt(uri));
+                    Settings.Default.UserToken = "made-up";
+                    Assert.False(await new AddOrUpdateDbUpdateScriptViewModel { Name = "Refused", ScriptType = 1, ScriptPayload = "SELECT 1\r\nGO\r\nSELECT 2" }.CreateDbUpdateScrupt(uri));
+
+                    Settings.Default.API_URI = ApiFixture.Unreachable();
+                    var screen = new ViewDbUpdateScripts();
+                    screen.Show();
+                    await Ui.Until(() => messages.Count == 1);
+                    Assert.False(Ui.Get<DevExpress.XtraWaitForm.ProgressPanel>(screen, "progressPanel1").Visible);
+                });
+            }
+            finally
+            {
+                Settings.Default.API_URI = uri;
+                Settings.Default.UserToken = token;
+            }
+        }
+
+        [Fact]
         public void Db_update_scripts_mass_update_unchecks_from_here_up_and_exports_prod_from_here_down()
         {
             Ui.Run(async () =>

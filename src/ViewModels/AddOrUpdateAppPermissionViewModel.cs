@@ -119,8 +119,8 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Posts the form fields as JSON with the signed-in user's bearer token. Returns the record
-        /// the service sends back, or null when no response object came back. Id is left out so the
-        /// service assigns it.
+        /// the service sends back, or null when no response object or a failed status came back. Id is
+        /// left out so the service assigns it.
         /// </summary>
         public async Task<AppPermission> CreateAppPermission(string uri)
         {
@@ -139,7 +139,7 @@ namespace ClientManager.ViewModels
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             string postEndPoint = "/AppPermissions/create";
             var response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 AppPermission wsResponse = JsonConvert.DeserializeObject<AppPermission>(body);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ClientManager.Models;
@@ -78,24 +79,22 @@ namespace ClientManager.ViewModels
         }
 
         /// <summary>
-        /// Posts a script. If splitting on "GO" yields two or more pieces, each piece is posted as
-        /// its own record named Name_1, Name_2 and so on; otherwise the whole payload is posted
-        /// once. The multi-piece path returns true unless an exception is thrown, and the single
-        /// path returns true only on a success status.
+        /// Posts a script. If splitting on "GO" lines yields two or more pieces, each piece is
+        /// posted as its own record named Name_1, Name_2 and so on; otherwise the whole payload is
+        /// posted once. Both paths return true only on success statuses.
         /// </summary>
         public async Task<bool> CreateDbUpdateScrupt(string uri)
         {
-            // Case-sensitive split on the literal "GO", dropping empty pieces. For example,
-            // "A\nGO\nB\nGO" gives "A\n" and "\nB\n", so two records. A null payload makes the
-            // list null, the comparison false, and the single path runs.
-            var processedScripts = this.ScriptPayload?.Split(new string[] { "GO" }, StringSplitOptions.RemoveEmptyEntries)?.ToList();
+            // Case-sensitive split on lines that hold only "GO", dropping empty pieces. For example,
+            // "A\nGO\nB\nGO" gives "A\n" and "\nB\n", so two records, while a word such as
+            // CATEGORY is not cut. A null payload gives no pieces, and the single path runs.
+            var processedScripts = Regex.Split(this.ScriptPayload ?? string.Empty, @"^\s*GO\s*$", RegexOptions.Multiline).Where(i => i.Length > 0).ToList();
             if (processedScripts?.Count() > 1)
             {
                 try
                 {
-                    // Pieces are posted in order, one request each. Non-success replies do not
-                    // stop the loop. An exception returns false, and pieces already posted are not
-                    // withdrawn.
+                    // Pieces are posted in order, one request each. A non-success reply or an
+                    // exception returns false, and pieces already posted are not withdrawn.
                     for (int i= 0; i < processedScripts.Count; i++)
                     {
                         DbUpdateScript dbUpdateScript = new DbUpdateScript()
@@ -114,14 +113,16 @@ namespace ClientManager.ViewModels
                                 dbUpdateScript.ScriptPayload = $"{processedScripts[i]}{Environment.NewLine}{GO}";
                         dbUpdateScript.ScriptPayload = this.EncryptPayload(dbUpdateScript.ScriptPayload.Trim());
                         
-                        HttpClient client = HttpUtility.BuildHttpClient(uri);
+                        using HttpClient client = HttpUtility.BuildHttpClient(uri);
                         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
                         string jsonBody = JsonConvert.SerializeObject(dbUpdateScript);
                         StringContent stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
                         string postEndPoint = "/DbUpdateScripts";
-                        HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
+                        using HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
                         if (response != null)
                         {
+                            if (!response.IsSuccessStatusCode)
+                                return false;
                             var body = response.Content.ReadAsStringAsync().Result;
                             DbUpdateScript wsResponse = JsonConvert.DeserializeObject<DbUpdateScript>(body);
                         }
@@ -149,7 +150,9 @@ namespace ClientManager.ViewModels
                     AllowProd = this.AllowProd
                 };
                     // This appends to this.ScriptPayload itself, so the form field keeps the added
-                    // GO after the call.
+                    // GO after the call. There is nothing to post without a payload.
+                    if (this.ScriptPayload == null)
+                            return false;
                     if (!this.ScriptPayload.EndsWith(this.GO))
                             this.ScriptPayload = $"{this.ScriptPayload}{Environment.NewLine}{GO}";
 
@@ -165,7 +168,6 @@ namespace ClientManager.ViewModels
                 HttpResponseMessage responseS = await clientS.PostAsync(postEndPointS, stringContentS);
                 if (responseS != null)
                 {
-                    // Only this path checks the status code before parsing the body.
                     if (responseS.IsSuccessStatusCode)
                     {
                         var body = responseS.Content.ReadAsStringAsync().Result;
@@ -200,8 +202,8 @@ namespace ClientManager.ViewModels
                 AllowProd = this.AllowProd
             };
 
-            HttpClientHandler handler = new HttpClientHandler();
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClientHandler handler = new HttpClientHandler();
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
             client.DefaultRequestHeaders.CacheControl.NoCache = true;

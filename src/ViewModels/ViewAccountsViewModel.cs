@@ -63,7 +63,7 @@ namespace ClientManager.ViewModels
             List<Account> accounts = await GetAccountsFromApi(Settings.Default.API_URI);
 
             // LOADS ACCOUNTS INTO COLLECTION
-            foreach (var account in accounts?.ToList())
+            foreach (var account in accounts?.ToList() ?? new List<Account>())
             {
                 Accounts.Add(new AccountViewModel(account));
             }
@@ -81,9 +81,9 @@ namespace ClientManager.ViewModels
 
             if (response != null)
             {
-                // A 401 yields an empty list instead of parsing the error body. A missing or
-                // expired token therefore shows up as no accounts.
-                if (response.StatusCode == HttpStatusCode.Unauthorized)
+                // A 401 or any other failed status yields an empty list instead of parsing the
+                // error body. A missing or expired token therefore shows up as no accounts.
+                if (!response.IsSuccessStatusCode)
                 {
                     return new List<Account>();
                 }
@@ -121,11 +121,14 @@ namespace ClientManager.ViewModels
 
             var response = await client.PutAsync(getEndPoint, stringContent);
 
-            // Only 401 is reported separately. Every other status code returns "Updated".
+            // A 401 returns "Unauthorized" and any other failed status its own name. Only a
+            // success status returns "Updated".
             if (response.StatusCode == HttpStatusCode.Unauthorized)
             {
                 return "Unauthorized"; // UNAUTHORIZED
             }
+            if (!response.IsSuccessStatusCode)
+                return response.StatusCode.ToString();
 
             return "Updated";
         }

@@ -57,14 +57,14 @@ namespace ClientManager.ViewModels
             AppPermissions.Clear();
             var response = await client.GetAsync(postEndPoint);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
-                // The body is expected to be a JSON array of permissions and is parsed whatever
-                // the status code.
+                // The body is expected to be a JSON array of permissions. A failed status leaves
+                // the list empty, and so does an empty body.
                 string body = response.Content.ReadAsStringAsync().Result;
                 var appPermissions = JsonConvert.DeserializeObject<List<AppPermission>>(body);
 
-                foreach (var result in appPermissions?.ToList())
+                foreach (var result in appPermissions?.ToList() ?? new List<AppPermission>())
                 {
                     this.AppPermissions.Add(new AppPermissionViewModel(result));
                 }
