@@ -166,7 +166,7 @@ namespace ClientManager.ViewModels
 
             var response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 Layout wsResponse = JsonConvert.DeserializeObject<Layout>(body);

@@ -134,10 +134,10 @@ namespace ClientManager.ViewModels
             locality.Name = Name;
             locality.ShippingIsTaxable = ShippingIsTaxable;
 
-            var handler = new HttpClientHandler();
+            using var handler = new HttpClientHandler();
             // This client is built inline. It asks for JSON and sends no-cache before the bearer
             // token is added.
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
@@ -149,9 +149,9 @@ namespace ClientManager.ViewModels
 
             var postEndPoint = "/Localities";
 
-            var response = await client.PostAsync(postEndPoint, stringContent);
+            using var response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 // Members missing from the reply keep their default values, and an empty body

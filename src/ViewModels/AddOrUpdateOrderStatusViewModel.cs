@@ -95,7 +95,7 @@ namespace ClientManager.ViewModels
 
             var response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 // An empty body deserializes to null, and that null is returned.
@@ -121,9 +121,9 @@ namespace ClientManager.ViewModels
             orderStatus.StatusName = StatusName;
             orderStatus.EnumValue = decimal.ToInt32(EnumValue);
 
-            var handler = new HttpClientHandler();
+            using var handler = new HttpClientHandler();
             // Built inline with a JSON Accept header and no-cache, then the bearer token.
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();

@@ -95,7 +95,7 @@ namespace ClientManager.ViewModels
 
             var response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 OrderType wsResponse = JsonConvert.DeserializeObject<OrderType>(body);
@@ -120,9 +120,9 @@ namespace ClientManager.ViewModels
             orderType.Description = Description;
             orderType.EnumValue = decimal.ToInt32(EnumValue);
 
-            var handler = new HttpClientHandler();
+            using var handler = new HttpClientHandler();
             // Inline client: JSON Accept and no-cache headers, then the bearer token.
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();

@@ -124,7 +124,7 @@ namespace ClientManager.ViewModels
 
             var response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 PrinterLayout wsResponse = JsonConvert.DeserializeObject<PrinterLayout>(body);
@@ -149,8 +149,8 @@ namespace ClientManager.ViewModels
             printerLayout.IsEnabled = IsEnabled;
             printerLayout.PrinterTypeId = PrinterType.Id;
 
-            var handler = new HttpClientHandler();
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using var handler = new HttpClientHandler();
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
@@ -181,8 +181,8 @@ namespace ClientManager.ViewModels
         internal async Task GetPrinterTypesAsync(string uri)
         {
 
-            var handler = new HttpClientHandler();
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using var handler = new HttpClientHandler();
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
@@ -197,7 +197,7 @@ namespace ClientManager.ViewModels
 
             var response = await client.GetAsync(postEndPoint);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 List<PrinterType> returnTypes = JsonConvert.DeserializeObject<List<PrinterType>>(body);

@@ -95,7 +95,7 @@ namespace ClientManager.ViewModels
 
             var response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 PrinterType wsResponse = JsonConvert.DeserializeObject<PrinterType>(body);
@@ -120,9 +120,9 @@ namespace ClientManager.ViewModels
             appPermission.TypeName = TypeName;
             appPermission.IsEnabled = IsEnabled;
 
-            var handler = new HttpClientHandler();
+            using var handler = new HttpClientHandler();
             // Built inline with a JSON Accept header and no-cache; the bearer token is added last.
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
 
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();

@@ -199,8 +199,8 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Creates a new product status with POST and returns the record parsed from the response.
-        /// Id is left at its default so the server can assign it. A non-JSON error body makes
-        /// DeserializeObject throw, and an empty body gives null.
+        /// Id is left at its default so the server can assign it. A failed status or an empty body
+        /// gives null.
         /// </summary>
         internal async Task<ProductStatus> CreateProductStatusAsync(string uri)
         {
@@ -221,9 +221,9 @@ namespace ClientManager.ViewModels
             // This client is configured here rather than by HttpUtility.BuildHttpClient. It sets
             // its own Accept and no-cache headers, so changes made to the shared builder do not
             // reach this call.
-            HttpClientHandler handler = new HttpClientHandler();
+            using HttpClientHandler handler = new HttpClientHandler();
 
-            var client = new HttpClient(handler);
+            using var client = new HttpClient(handler);
             client.BaseAddress = new Uri(uri);
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
@@ -235,7 +235,7 @@ namespace ClientManager.ViewModels
             var postEndPoint = "/ProductStatus";
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<ProductStatus>(body);

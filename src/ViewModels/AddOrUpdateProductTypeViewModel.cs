@@ -98,8 +98,8 @@ namespace ClientManager.ViewModels
 
 
         /// <summary>
-        /// Sends only TypeName with POST; the server assigns Id. The response is parsed as a
-        /// ProductType, so an error body that is not JSON throws here.
+        /// Sends only TypeName with POST; the server assigns Id. A successful response is
+        /// parsed as a ProductType, and a failed status gives null.
         /// </summary>
         internal async Task<ProductType> CreateProductType(string uri)
         {
@@ -115,7 +115,7 @@ namespace ClientManager.ViewModels
 
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<ProductType>(body);

@@ -137,7 +137,7 @@ namespace ClientManager.ViewModels
 
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<QtyChangedReason>(body);

@@ -119,8 +119,7 @@ namespace ClientManager.ViewModels
 
 
         /// <summary>
-        /// Creates a quantity type with POST and parses the reply. A non-JSON error body throws on
-        /// deserialize.
+        /// Creates a quantity type with POST and parses the reply. A failed status gives null.
         /// </summary>
         internal async Task<QuantityType> CreateQuantityType(string uri)
         {
@@ -138,7 +137,7 @@ namespace ClientManager.ViewModels
 
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<QuantityType>(body);

@@ -56,7 +56,7 @@ namespace ClientManager.ViewModels
             var postEndPoint = "/ReportDefinitions/create";
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<Models.ReportDefinition>(body);
@@ -68,7 +68,7 @@ namespace ClientManager.ViewModels
 
 
         /// <summary>
-        /// This is the only save in these forms that checks the status code. A success returns the
+        /// This is the only update in these forms that checks the status code. A success returns the
         /// body, a failure status returns null, and a thrown exception returns its message prefixed
         /// with "Exception", so the caller cannot tell a saved body from an error by type alone.
         /// </summary>

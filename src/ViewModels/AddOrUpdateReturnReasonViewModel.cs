@@ -104,8 +104,8 @@ namespace ClientManager.ViewModels
 
 
         /// <summary>
-        /// Creates a reason from its description alone; the server assigns Id. A non-JSON error
-        /// reply throws when it is deserialized.
+        /// Creates a reason from its description alone; the server assigns Id. A failed status
+        /// gives null.
         /// </summary>
         internal async Task<ReturnReason> CreateReturnReason(string uri)
         {
@@ -121,7 +121,7 @@ namespace ClientManager.ViewModels
 
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<ReturnReason>(body);

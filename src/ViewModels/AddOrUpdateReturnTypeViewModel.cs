@@ -117,8 +117,8 @@ namespace ClientManager.ViewModels
 
 
         /// <summary>
-        /// Creates a return type with POST; the server assigns Id. The reply is parsed as a
-        /// ReturnType, so an error body that is not JSON throws.
+        /// Creates a return type with POST; the server assigns Id. A successful reply is parsed as
+        /// a ReturnType, and a failed status gives null.
         /// </summary>
         internal async Task<ReturnType> CreateReturnType(string uri)
         {
@@ -135,7 +135,7 @@ namespace ClientManager.ViewModels
 
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
 
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<ReturnType>(body);

@@ -112,8 +112,8 @@ namespace ClientManager.ViewModels
           
             // This method builds its own client instead of using HttpUtility.BuildHttpClient. It
             // sets the JSON Accept and no-cache headers here itself.
-            HttpClientHandler handler = new HttpClientHandler();
-            var client = new HttpClient(handler)
+            using HttpClientHandler handler = new HttpClientHandler();
+            using var client = new HttpClient(handler)
             {
                 BaseAddress = new System.Uri(uri)
             };
@@ -125,8 +125,8 @@ namespace ClientManager.ViewModels
             var jsonBody = JsonConvert.SerializeObject(tenderType);
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             var postEndPoint = "/TenderTypes";
-            HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            using HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
+            if (response != null && response.IsSuccessStatusCode)
             {
                 string body = response.Content.ReadAsStringAsync().Result;
 

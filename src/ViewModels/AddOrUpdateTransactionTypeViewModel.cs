@@ -105,7 +105,7 @@ namespace ClientManager.ViewModels
 
         /// <summary>
         /// Posts EnumValue, Display and Inactive. Id is not sent. Returns the reply parsed as
-        /// TransactionType, or null if no response object came back.
+        /// TransactionType, or null if no response object or a failed status came back.
         /// </summary>
         public async Task<TransactionType> CreateTransactionType(string uri) {
             var transactionType = new TransactionType();
@@ -121,7 +121,7 @@ namespace ClientManager.ViewModels
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             var postEndPoint = "/TransactionTypes";
             HttpResponseMessage response = await client.PostAsync(postEndPoint, stringContent);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 string body = response.Content.ReadAsStringAsync().Result;
 
@@ -146,8 +146,8 @@ namespace ClientManager.ViewModels
 
             // This method builds its own client instead of using HttpUtility.BuildHttpClient, so
             // any header change must be made here as well.
-            HttpClientHandler handler = new HttpClientHandler();
-            var client = new HttpClient(handler)
+            using HttpClientHandler handler = new HttpClientHandler();
+            using var client = new HttpClient(handler)
             {
                 BaseAddress = new System.Uri(uri)
             };
@@ -159,7 +159,7 @@ namespace ClientManager.ViewModels
             var jsonBody = JsonConvert.SerializeObject(transactionType);
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             var postEndPoint = string.Format("/TransactionTypes/{0}", this.Id);
-            HttpResponseMessage response = await client.PutAsync(postEndPoint, stringContent);
+            using HttpResponseMessage response = await client.PutAsync(postEndPoint, stringContent);
             if (response != null)
             {
                 string body = response.Content.ReadAsStringAsync().Result;

@@ -9,7 +9,7 @@ namespace ClientManager.ViewModels
 {
     /// <summary>
     /// Bindable copy of a PrinterLayout record. The constructor never sets PrinterType; it stays
-    /// null until SetPrinterType completes.
+    /// null until SetPrinterType finds the layout's printer type.
     /// </summary>
     public class PrinterLayoutViewModel : BaseViewModel
     {
@@ -45,23 +45,24 @@ namespace ClientManager.ViewModels
         public PrinterTypeViewModel PrinterType
         {
             get { return _printerType; }
-            set { _printerType = value; this.NotifyPropertyChanged("PrinterType"); }
+            set { _printerType = value; this.NotifyPropertyChanged("PrinterType"); this.NotifyPropertyChanged("PrinterTypeName"); }
         }
         /// <summary>
-        /// Returns null rather than throwing while PrinterType is unset. This property raises no
-        /// change notification of its own.
+        /// Returns null rather than throwing while PrinterType is unset. Setting PrinterType
+        /// raises its change notification.
         /// </summary>
         public string PrinterTypeName => PrinterType?.TypeName;
 
         // GETS THE ASSOCIATED PRINTERTYPE RECORD FROM THE API AND SETS THE PRINTERTYPE PROPERTY
         public async Task SetPrinterType(int printerTypeId, string uri)
         {
-            this.PrinterType = new PrinterTypeViewModel(await this.GetPrinterTypeFromApi(printerTypeId, uri));
+            var printerType = await this.GetPrinterTypeFromApi(printerTypeId, uri);
+            this.PrinterType = printerType == null ? null : new PrinterTypeViewModel(printerType);
         }
         private async Task<PrinterType> GetPrinterTypeFromApi(int id, string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
-            HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
+            using HttpClientHandler handler = new HttpClientHandler();
+            using HttpClient client = new HttpClient(handler) { BaseAddress = new Uri(uri) };
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // The no-cache header asks the server and any intermediate cache for a fresh record
             // rather than a stored copy.
@@ -75,11 +76,11 @@ namespace ClientManager.ViewModels
             // under the given uri.
             string getEndPoint = $"/PrinterTypes/{id}";
 
-            var response = await client.GetAsync(getEndPoint);
+            using var response = await client.GetAsync(getEndPoint);
 
-            // Only a null response returns null here. Any other response has its body deserialized
-            // as a PrinterType, whatever the status code.
-            if (response != null)
+            // A null response or a failed status returns null here. Otherwise the body is
+            // deserialized as a PrinterType.
+            if (response != null && response.IsSuccessStatusCode)
             {
                 string body = response.Content.ReadAsStringAsync().Result;
                 var printerType = Newtonsoft.Json.JsonConvert.DeserializeObject<PrinterType>(body);

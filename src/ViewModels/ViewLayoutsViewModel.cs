@@ -59,8 +59,8 @@ namespace ClientManager.ViewModels
             // than stale.
             Layouts.Clear();
             var response = await client.GetAsync(postEndPoint);
-            // Any status code is read and parsed here; only a null response skips loading.
-            if (response != null)
+            // Only a success status is read and parsed here.
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 var appPermissions = JsonConvert.DeserializeObject<List<Layout>>(body);

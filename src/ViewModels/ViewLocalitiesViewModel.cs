@@ -56,9 +56,9 @@ namespace ClientManager.ViewModels
             var response = await client.GetAsync(getEndpoint);
             if (response != null)
             {
-                // On 401 the method returns before clearing, so the previous localities stay on
-                // screen.
-                if (response.StatusCode == HttpStatusCode.Unauthorized)
+                // On 401 or any other failed status the method returns before clearing, so the
+                // previous localities stay on screen.
+                if (!response.IsSuccessStatusCode)
                 {
                     return;
                 }

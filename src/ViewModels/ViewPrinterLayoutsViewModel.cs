@@ -56,7 +56,7 @@ namespace ClientManager.ViewModels
             // Cleared before the request, so any failure leaves the list empty.
             PrinterLayouts.Clear();
             var response = await client.GetAsync(postEndPoint);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 List<PrinterLayout> printerLayouts = JsonConvert.DeserializeObject<List<PrinterLayout>>(body);

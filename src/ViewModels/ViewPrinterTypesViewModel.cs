@@ -54,7 +54,7 @@ namespace ClientManager.ViewModels
             // Cleared before the request, so any failure leaves the list empty.
             PrinterTypes.Clear();
             var response = await client.GetAsync(postEndPoint);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 List<PrinterType> returnTypes = JsonConvert.DeserializeObject<List<PrinterType>>(body);

@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
             // Cleared before the request, so any failure leaves the list empty.
             QtyChangeReasons.Clear();
             var response = await client.GetAsync(postEndPoint);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 List<QtyChangedReason> returnTypes = JsonConvert.DeserializeObject<List<QtyChangedReason>>(body);

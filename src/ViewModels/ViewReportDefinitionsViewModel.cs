@@ -43,7 +43,7 @@ namespace ClientManager.ViewModels
             // Cleared before the request, so any failure leaves the list empty.
             ReportDefinitions.Clear();
             var response = await client.GetAsync(postEndPoint);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
 

@@ -53,7 +53,7 @@ namespace ClientManager.ViewModels
             // Cleared before the request, so any failure leaves the list empty.
             ReturnTypes.Clear();
             var response = await client.GetAsync(postEndPoint);
-            if (response != null)
+            if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
                 List<ReturnType> returnTypes = JsonConvert.DeserializeObject<List<ReturnType>>(body);

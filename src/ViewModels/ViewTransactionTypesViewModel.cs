@@ -76,14 +76,13 @@ namespace ClientManager.ViewModels
 
             if (response != null)
             {
-                if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                if (!response.IsSuccessStatusCode)
                 {
-                    // Unauthorized, return an empty collection
+                    // Unauthorized or failed, return an empty collection
                     return new List<TransactionType>();
                 }
 
-                // Any status other than 401 is deserialized as a list; a non-JSON error body would
-                // make DeserializeObject throw.
+                // Only a success status is deserialized as a list.
                 string body = response.Content.ReadAsStringAsync().Result;
                 var wsResponse = JsonConvert.DeserializeObject<List<TransactionType>>(body);
                 return wsResponse;
