@@ -89,7 +89,7 @@ namespace ClientManager.ViewModels
             // "A\nGO\nB\nGO" gives "A\n" and "\nB\n", so two records, while a word such as
             // CATEGORY is not cut. A null payload gives no pieces, and the single path runs.
             var processedScripts = Regex.Split(this.ScriptPayload ?? string.Empty, @"^\s*GO\s*$", RegexOptions.Multiline).Where(i => i.Length > 0).ToList();
-            if (processedScripts?.Count() > 1)
+            if (processedScripts.Count > 1)
             {
                 try
                 {
