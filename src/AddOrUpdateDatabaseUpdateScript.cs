@@ -83,7 +83,7 @@ namespace ClientManager
                     return;
                 }
             }
-            else if (!await _vm.CreateDbUpdateScrupt(Properties.Settings.Default.API_URI))
+            else if (!await _vm.CreateDbUpdateScript(Properties.Settings.Default.API_URI))
             {
                 XtraMessageBox.Show("Error creating DbUpdateScript");
                 return;

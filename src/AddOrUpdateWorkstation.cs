@@ -20,7 +20,7 @@ namespace ClientManager
             txtWorkstationName.DataBindings.Add("EditValue", _vm, "WorkstationName");
             txtMachineName.DataBindings.Add("EditValue", _vm, "MachineName");
             txtLicenseToken.DataBindings.Add("EditValue", _vm, "LicenseToken");
-            txtLastCommunication.DataBindings.Add("EditValue", _vm, "LastComminicationDate");
+            txtLastCommunication.DataBindings.Add("EditValue", _vm, "LastCommunicationDate");
             chkIsTrialLicense.DataBindings.Add("Checked", _vm, "IsTrialLicense");
             chkHO_Enabled.DataBindings.Add("Checked", _vm, "HO_Enabled");
             chkPOS_Enabled.DataBindings.Add("Checked", _vm, "POS_Enabled");
@@ -35,7 +35,7 @@ namespace ClientManager
             txtWorkstationName.DataBindings.Add("EditValue", _vm, "WorkstationName");
             txtMachineName.DataBindings.Add("EditValue", _vm, "MachineName");
             txtLicenseToken.DataBindings.Add("EditValue", _vm, "LicenseToken");
-            txtLastCommunication.DataBindings.Add("EditValue", _vm, "LastComminicationDate");
+            txtLastCommunication.DataBindings.Add("EditValue", _vm, "LastCommunicationDate");
             chkIsTrialLicense.DataBindings.Add("Checked", _vm, "IsTrialLicense");
             chkHO_Enabled.DataBindings.Add("Checked", _vm, "HO_Enabled");
             chkPOS_Enabled.DataBindings.Add("Checked", _vm, "POS_Enabled");

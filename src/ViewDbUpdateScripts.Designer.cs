@@ -172,7 +172,7 @@ namespace ClientManager
             this.gvDatabaseUpdateScripts.Name = "gvDatabaseUpdateScripts";
             this.gvDatabaseUpdateScripts.OptionsCustomization.AllowGroup = false;
             this.gvDatabaseUpdateScripts.OptionsView.ShowGroupPanel = false;
-            this.gvDatabaseUpdateScripts.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gvQuantityChangedReasons_FocusedRowChanged);
+            this.gvDatabaseUpdateScripts.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gvDatabaseUpdateScripts_FocusedRowChanged);
             // 
             // colName
             // 

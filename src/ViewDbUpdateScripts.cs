@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using ClientManager.Enums;
 using ClientManager.ViewModels;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
@@ -51,7 +52,7 @@ namespace ClientManager
             progressPanel1.Hide();
         }
 
-        private void gvQuantityChangedReasons_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
+        private void gvDatabaseUpdateScripts_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
 
         }
@@ -146,15 +147,15 @@ namespace ClientManager
             try
             {
                 int i = 0;
-                int x = _updateList.Count;
+                int count = _updateList.Count;
 
-                foreach (var va in _updateList)
+                foreach (var script in _updateList)
                 {
                     i++;
                     // The percentage is always 0; only the text is shown, e.g. "Saving Item 3 of
                     // 10".
-                    bgwMassUpdateSave.ReportProgress(0, string.Format("Saving Item {0} of {1}", i, x));
-                    AddOrUpdateDbUpdateScriptViewModel vm = new AddOrUpdateDbUpdateScriptViewModel(va);
+                    bgwMassUpdateSave.ReportProgress(0, string.Format("Saving Item {0} of {1}", i, count));
+                    AddOrUpdateDbUpdateScriptViewModel vm = new AddOrUpdateDbUpdateScriptViewModel(script);
                     // The worker waits for each call, so items are saved one at a time in list
                     // order.
                     var success = vm.UpdateDbUpdateScript(Properties.Settings.Default.API_URI).Result;
@@ -202,21 +203,21 @@ namespace ClientManager
                     // This commits the value in an open cell editor to its row first, so the
                     // focused row's pending edit is not lost.
                     gvDatabaseUpdateScripts.PostEditor();
-                    int chr = gvDatabaseUpdateScripts.FocusedRowHandle;
-                    if (chr > -1)
+                    int focusedRowHandle = gvDatabaseUpdateScripts.FocusedRowHandle;
+                    if (focusedRowHandle > -1)
                     {
-                        int rc = gvDatabaseUpdateScripts.RowCount;
+                        int rowCount = gvDatabaseUpdateScripts.RowCount;
 
                         // Row handles 0 through the focused handle are the visible rows above and
                         // including the focused one, in the grid's current sort and filter order.
-                        for (int i = 0; i <= chr; i++)
+                        for (int i = 0; i <= focusedRowHandle; i++)
                         {
                             // The visible handle is mapped to its index in DbUpdateScripts,
                             // because the grid order can differ from the list order.
-                            int rch = gvDatabaseUpdateScripts.GetDataSourceRowIndex(i);
-                            if (rch > -1 && rch < _vm.DbUpdateScripts.Count)
+                            int index = gvDatabaseUpdateScripts.GetDataSourceRowIndex(i);
+                            if (index > -1 && index < _vm.DbUpdateScripts.Count)
                             {
-                                var vmr = _vm.DbUpdateScripts[rch];
+                                var vmr = _vm.DbUpdateScripts[index];
                                 if (vmr != null)
                                 {
                                     vmr.AllowAlpha = false;
@@ -246,23 +247,23 @@ namespace ClientManager
             try
             {
                 string sql = string.Empty;
-                List<DbUpdateScriptViewModel> functions = new List<DbUpdateScriptViewModel>();
-                List<DbUpdateScriptViewModel> procedures = new List<DbUpdateScriptViewModel>();
-                List<DbUpdateScriptViewModel> scripts = new List<DbUpdateScriptViewModel>();
+                List<DbUpdateScriptViewModel> tables = new List<DbUpdateScriptViewModel>();
+                List<DbUpdateScriptViewModel> views = new List<DbUpdateScriptViewModel>();
+                List<DbUpdateScriptViewModel> storedProcedures = new List<DbUpdateScriptViewModel>();
 
-                int chr = gvDatabaseUpdateScripts.FocusedRowHandle;
-                if (chr > -1)
+                int focusedRowHandle = gvDatabaseUpdateScripts.FocusedRowHandle;
+                if (focusedRowHandle > -1)
                 {
-                    int rc = gvDatabaseUpdateScripts.RowCount;
+                    int rowCount = gvDatabaseUpdateScripts.RowCount;
 
                     // This loop runs from the focused row to the last visible row, so rows hidden
                     // by a filter are not exported.
-                    for (int i = chr; i < rc; i++)
+                    for (int i = focusedRowHandle; i < rowCount; i++)
                     {
-                        int rch = gvDatabaseUpdateScripts.GetDataSourceRowIndex(i);
-                        if(rch > -1)
+                        int index = gvDatabaseUpdateScripts.GetDataSourceRowIndex(i);
+                        if(index > -1)
                         {
-                            var dbs = _vm.DbUpdateScripts[rch];
+                            var dbs = _vm.DbUpdateScripts[index];
                             if (dbs?.AllowProd ?? false)
                             {
                                 // Scripts are grouped by type, and any ScriptType other than 1, 2
@@ -270,20 +271,20 @@ namespace ClientManager
                                 // 2, then type 3, each group in grid order.
                                 switch (dbs.ScriptType)
                                 {
-                                    case 1:
-                                        functions.Add(dbs);
+                                    case (int)DbUpdateTypeEnum.Table:
+                                        tables.Add(dbs);
                                         break;
-                                    case 2:
-                                        procedures.Add(dbs);
+                                    case (int)DbUpdateTypeEnum.View:
+                                        views.Add(dbs);
                                         break;
-                                    case 3:
-                                        scripts.Add(dbs);
+                                    case (int)DbUpdateTypeEnum.StoredProceedure:
+                                        storedProcedures.Add(dbs);
                                         break;
                                 }
                             }
                         }
                     }
-                    foreach (var dbs in functions)
+                    foreach (var dbs in tables)
                     {
                         // A blank line goes between payloads but not before the first. For
                         // example, payloads "A" and "B" give "A", two newlines, then "B".
@@ -294,7 +295,7 @@ namespace ClientManager
                         }
                         sql += dbs.ScriptPayload;
                     }
-                    foreach (var dbs in procedures)
+                    foreach (var dbs in views)
                     {
                         if (!string.IsNullOrWhiteSpace(sql))
                         {
@@ -303,7 +304,7 @@ namespace ClientManager
                         }
                         sql += dbs.ScriptPayload;
                     }
-                    foreach (var dbs in scripts)
+                    foreach (var dbs in storedProcedures)
                     {
                         if (!string.IsNullOrWhiteSpace(sql))
                         {

@@ -40,7 +40,7 @@ namespace ClientManager
         private DevExpress.XtraGrid.Columns.GridColumn colTrialStartDate;
         private DevExpress.XtraGrid.Columns.GridColumn colTrialEndDate;
         private DevExpress.XtraEditors.LabelControl lblInventoryGroup;
-        private DevExpress.XtraWaitForm.ProgressPanel progressLoadinWorkststions;
+        private DevExpress.XtraWaitForm.ProgressPanel progressLoadingWorkstations;
         private DevExpress.XtraGrid.Columns.GridColumn colValidLicense;
         private DevExpress.XtraGrid.Columns.GridColumn colIsWebModule;
         private DevExpress.XtraGrid.Columns.GridColumn colIsTablet;
@@ -76,9 +76,9 @@ namespace ClientManager
         /// </summary>
         private async Task LoadWorkstationsAsync()
         {
-            progressLoadinWorkststions.Show();
+            progressLoadingWorkstations.Show();
             await _vm.GetWorkstationsAsync();
-            progressLoadinWorkststions.Hide();
+            progressLoadingWorkstations.Hide();
 
             gvWorkstations.RefreshData();
         }
@@ -188,7 +188,7 @@ namespace ClientManager
             this.components = new System.ComponentModel.Container();
             this.tablePanel1 = new DevExpress.Utils.Layout.TablePanel();
             this.btnClearMachineName = new DevExpress.XtraEditors.SimpleButton();
-            this.progressLoadinWorkststions = new DevExpress.XtraWaitForm.ProgressPanel();
+            this.progressLoadingWorkstations = new DevExpress.XtraWaitForm.ProgressPanel();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.btnUpdateWorkstation = new DevExpress.XtraEditors.SimpleButton();
             this.btnAddWorkstation = new DevExpress.XtraEditors.SimpleButton();
@@ -220,7 +220,7 @@ namespace ClientManager
             new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 175F),
             new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 47.08F)});
             this.tablePanel1.Controls.Add(this.btnClearMachineName);
-            this.tablePanel1.Controls.Add(this.progressLoadinWorkststions);
+            this.tablePanel1.Controls.Add(this.progressLoadingWorkstations);
             this.tablePanel1.Controls.Add(this.labelControl1);
             this.tablePanel1.Controls.Add(this.btnUpdateWorkstation);
             this.tablePanel1.Controls.Add(this.btnAddWorkstation);
@@ -251,21 +251,21 @@ namespace ClientManager
             this.btnClearMachineName.Text = "Clear Registration";
             this.btnClearMachineName.Click += new System.EventHandler(this.btnClearMachineName_Click);
             // 
-            // progressLoadinWorkststions
+            // progressLoadingWorkstations
             // 
-            this.progressLoadinWorkststions.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.progressLoadinWorkststions.Appearance.Options.UseBackColor = true;
-            this.tablePanel1.SetColumn(this.progressLoadinWorkststions, 0);
-            this.progressLoadinWorkststions.Description = "Loading Workstations";
-            this.progressLoadinWorkststions.Dock = System.Windows.Forms.DockStyle.Top;
-            this.progressLoadinWorkststions.Location = new System.Drawing.Point(3, 152);
-            this.progressLoadinWorkststions.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.progressLoadinWorkststions.Name = "progressLoadinWorkststions";
-            this.tablePanel1.SetRow(this.progressLoadinWorkststions, 5);
-            this.progressLoadinWorkststions.Size = new System.Drawing.Size(169, 62);
-            this.progressLoadinWorkststions.TabIndex = 5;
-            this.progressLoadinWorkststions.Text = "progressPanel1";
-            this.progressLoadinWorkststions.Visible = false;
+            this.progressLoadingWorkstations.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.progressLoadingWorkstations.Appearance.Options.UseBackColor = true;
+            this.tablePanel1.SetColumn(this.progressLoadingWorkstations, 0);
+            this.progressLoadingWorkstations.Description = "Loading Workstations";
+            this.progressLoadingWorkstations.Dock = System.Windows.Forms.DockStyle.Top;
+            this.progressLoadingWorkstations.Location = new System.Drawing.Point(3, 152);
+            this.progressLoadingWorkstations.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.progressLoadingWorkstations.Name = "progressLoadingWorkstations";
+            this.tablePanel1.SetRow(this.progressLoadingWorkstations, 5);
+            this.progressLoadingWorkstations.Size = new System.Drawing.Size(169, 62);
+            this.progressLoadingWorkstations.TabIndex = 5;
+            this.progressLoadingWorkstations.Text = "progressPanel1";
+            this.progressLoadingWorkstations.Visible = false;
             // 
             // labelControl1
             // 

@@ -12,7 +12,7 @@ namespace ClientManager.Tests
             var payload = "CREATE TABLE [Tills] ([Id] INT)\r\nGO\r\nüñí";
             var stored = vm.EncryptPayload(payload);
             Assert.DoesNotContain("Tills", stored);
-            Assert.Equal(payload, vm.DecryptPaylod(stored));
+            Assert.Equal(payload, vm.DecryptPayload(stored));
             Assert.NotEqual(stored, vm.EncryptPayload(payload + " "));
         }
     }

@@ -231,7 +231,7 @@ namespace ClientManager.Tests
         public async Task A_db_update_script_is_cut_only_at_lines_holding_GO()
         {
             Assert.True(await new AddOrUpdateDbUpdateScriptViewModel { Name = "Category", ScriptType = 1, ScriptPayload = "SELECT CATEGORY FROM Items\r\nGO\r\nSELECT 1", AllowAlpha = true }
-                .CreateDbUpdateScrupt(Settings.Default.API_URI));
+                .CreateDbUpdateScript(Settings.Default.API_URI));
             var stored = new ViewDbUpdateScriptsViewModel();
             await stored.GetDbUpdateScriptsAsync(Settings.Default.API_URI);
             var pieces = stored.DbUpdateScripts.Where(s => s.Name.StartsWith("Category")).ToList();
@@ -249,9 +249,9 @@ namespace ClientManager.Tests
                 Ui.Run(async () =>
                 {
                     var messages = Ui.CollectMessages();
-                    Assert.False(await new AddOrUpdateDbUpdateScriptViewModel { Name = "NoPayload", ScriptType = 1 }.CreateDbUpdateScrupt(uri));
+                    Assert.False(await new AddOrUpdateDbUpdateScriptViewModel { Name = "NoPayload", ScriptType = 1 }.CreateDbUpdateScript(uri));
                     Settings.Default.UserToken = "made-up";
-                    Assert.False(await new AddOrUpdateDbUpdateScriptViewModel { Name = "Refused", ScriptType = 1, ScriptPayload = "SELECT 1\r\nGO\r\nSELECT 2" }.CreateDbUpdateScrupt(uri));
+                    Assert.False(await new AddOrUpdateDbUpdateScriptViewModel { Name = "Refused", ScriptType = 1, ScriptPayload = "SELECT 1\r\nGO\r\nSELECT 2" }.CreateDbUpdateScript(uri));
 
                     Settings.Default.API_URI = ApiFixture.Unreachable();
                     var screen = new ViewDbUpdateScripts();
@@ -275,7 +275,7 @@ namespace ClientManager.Tests
                 var messages = Ui.CollectMessages();
                 foreach (var (name, type) in new[] { ("MassProc", 3), ("MassView", 2), ("MassTable", 1) })
                     await new AddOrUpdateDbUpdateScriptViewModel { Name = name, ScriptType = type, ScriptPayload = $"-- {name}", AllowAlpha = true, AllowProd = true }
-                        .CreateDbUpdateScrupt(Settings.Default.API_URI);
+                        .CreateDbUpdateScript(Settings.Default.API_URI);
                 var screen = new ViewDbUpdateScripts();
                 var view = await Open(screen, "gvDatabaseUpdateScripts", 3);
                 var vm = Ui.Get<ViewDbUpdateScriptsViewModel>(screen, "_vm");

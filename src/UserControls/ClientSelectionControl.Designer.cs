@@ -178,7 +178,7 @@ namespace ClientManager.UserControls
             this.gvInventoryGroups.Name = "gvInventoryGroups";
             this.gvInventoryGroups.OptionsCustomization.AllowGroup = false;
             this.gvInventoryGroups.OptionsView.ShowGroupPanel = false;
-            this.gvInventoryGroups.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gvAddInventoryGroups_FocusedRowChanged);
+            this.gvInventoryGroups.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gvInventoryGroups_FocusedRowChanged);
             // 
             // colName
             // 

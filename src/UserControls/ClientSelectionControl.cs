@@ -121,7 +121,7 @@ namespace ClientManager.UserControls
         /// <summary>
         /// Keeps the selected inventory group and its buttons in step with the focused grid row.
         /// </summary>
-        private void gvAddInventoryGroups_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
+        private void gvInventoryGroups_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
             // Handles below zero are not data rows, for example when no row is focused. Such a
             // change leaves the previous selection in place.
@@ -193,9 +193,9 @@ namespace ClientManager.UserControls
                 return;
             }
             // Map the on-screen handle to the list index, because sorting changes the order.
-            var dataSourceHandle = gvInventoryGroups.GetDataSourceRowIndex(rh);
-            if (dataSourceHandle < 0) return;
-            _vm.SelectedInventoryGroup = _vm.InventoryGroups[dataSourceHandle];
+            var dataSourceIndex = gvInventoryGroups.GetDataSourceRowIndex(rh);
+            if (dataSourceIndex < 0) return;
+            _vm.SelectedInventoryGroup = _vm.InventoryGroups[dataSourceIndex];
 
             using (var aoiu = new AddOrUpdateInventoryGroup(_vm.SelectedInventoryGroup))
             {

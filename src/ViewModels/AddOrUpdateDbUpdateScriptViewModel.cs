@@ -83,7 +83,7 @@ namespace ClientManager.ViewModels
         /// posted as its own record named Name_1, Name_2 and so on; otherwise the whole payload is
         /// posted once. Both paths return true only on success statuses.
         /// </summary>
-        public async Task<bool> CreateDbUpdateScrupt(string uri)
+        public async Task<bool> CreateDbUpdateScript(string uri)
         {
             // Case-sensitive split on lines that hold only "GO", dropping empty pieces. For example,
             // "A\nGO\nB\nGO" gives "A\n" and "\nB\n", so two records, while a word such as
@@ -191,7 +191,7 @@ namespace ClientManager.ViewModels
         /// </summary>
         public async Task<string> UpdateDbUpdateScript(string uri)
         {
-            DbUpdateScript dbUdpateScript = new DbUpdateScript()
+            DbUpdateScript dbUpdateScript = new DbUpdateScript()
             {
                 Id = this.Id,
                 Name = this.Name,
@@ -208,7 +208,7 @@ namespace ClientManager.ViewModels
             client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue();
             client.DefaultRequestHeaders.CacheControl.NoCache = true;
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
-            var jsonBody = JsonConvert.SerializeObject(dbUdpateScript);
+            var jsonBody = JsonConvert.SerializeObject(dbUpdateScript);
             var stringContent = new StringContent(jsonBody, Encoding.UTF8, "application/json");
             
             string postEndPoint = $"/DbUpdateScripts/{this.Id}";

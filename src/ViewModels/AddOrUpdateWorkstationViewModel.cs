@@ -12,7 +12,7 @@ namespace ClientManager.ViewModels
 {
     /// <summary>
     /// Form state for adding or editing a workstation. CreateDate, ModifyDate and
-    /// LastComminicationDate are filled for display only. Neither CreateWorkstation nor
+    /// LastCommunicationDate are filled for display only. Neither CreateWorkstation nor
     /// UpdateWorkstation sends them.
     /// </summary>
     public class AddOrUpdateWorkstationViewModel : BaseViewModel
@@ -62,7 +62,7 @@ namespace ClientManager.ViewModels
             this.MachineName = workstation.MachineName;
             this.LicenseToken = workstation.LicenseToken;
             // Kept as text. A missing date stays null instead of being converted to a string.
-            this.LastComminicationDate = workstation.LastCommunicationDate != null ? workstation.LastCommunicationDate.ToString() : null;
+            this.LastCommunicationDate = workstation.LastCommunicationDate != null ? workstation.LastCommunicationDate.ToString() : null;
             this.IsTrialLicense = workstation.IsTrialLicense;
             this.TrialStartDate = workstation.TrialStartDate;
             this.TrialEndDate = workstation.TrialEndDate;
@@ -154,11 +154,7 @@ namespace ClientManager.ViewModels
                 NotifyPropertyChanged("LicenseToken");
             }
         }
-        /// <summary>
-        /// The property is spelled LastComminicationDate and raises that exact name. Bindings must
-        /// use this spelling, not the field's.
-        /// </summary>
-        public string LastComminicationDate
+        public string LastCommunicationDate
         {
             get
             {
@@ -168,7 +164,7 @@ namespace ClientManager.ViewModels
             set
             {
                 _lastCommunicationDate = value;
-                NotifyPropertyChanged("LastComminicationDate");
+                NotifyPropertyChanged("LastCommunicationDate");
             }
         }
         public DateTime? TrialStartDate

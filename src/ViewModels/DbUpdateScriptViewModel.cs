@@ -22,7 +22,7 @@ namespace ClientManager.ViewModels
             ScriptType = dbUpdateScript.ScriptType;
             // Decrypts during construction, so a payload that fails to decrypt makes the
             // constructor fail.
-            ScriptPayload = DecryptPaylod(dbUpdateScript.ScriptPayload);
+            ScriptPayload = DecryptPayload(dbUpdateScript.ScriptPayload);
             AllowAlpha = dbUpdateScript.AllowAlpha;
             AllowBeta = dbUpdateScript.AllowBeta;
             AllowProd = dbUpdateScript.AllowProd;
@@ -147,7 +147,7 @@ namespace ClientManager.ViewModels
         /// Uses the same key pair as EncryptPayload. Both must change together, or stored scripts
         /// can no longer be read.
         /// </summary>
-        public string DecryptPaylod(string payload)
+        public string DecryptPayload(string payload)
         {
             return AesOperation.DecryptString(_updateScriptPublicKey, _updateScriptPrivateKey, payload);
         }

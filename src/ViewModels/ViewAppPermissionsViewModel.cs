@@ -20,7 +20,7 @@ namespace ClientManager.ViewModels
     {
         // ATTRIBUTES
         private ObservableCollection<AppPermissionViewModel> _appPermissions;
-        private AppPermissionViewModel _selectedAppPermissions;
+        private AppPermissionViewModel _selectedAppPermission;
 
         // CONSTRUCTORS
         #region
@@ -38,8 +38,8 @@ namespace ClientManager.ViewModels
         }
         public AppPermissionViewModel SelectedAppPermission
         {
-            get { return _selectedAppPermissions; }
-            set { _selectedAppPermissions = value; this.NotifyPropertyChanged("SelectedAppPermission"); }
+            get { return _selectedAppPermission; }
+            set { _selectedAppPermission = value; this.NotifyPropertyChanged("SelectedAppPermission"); }
         }
 
         // METHODS

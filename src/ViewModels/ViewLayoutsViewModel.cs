@@ -63,12 +63,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                var appPermissions = JsonConvert.DeserializeObject<List<Layout>>(body);
+                var layouts = JsonConvert.DeserializeObject<List<Layout>>(body);
 
                 // A null result, such as from an empty body, leaves the list empty.
-                if (appPermissions != null)
-                    foreach (var item in appPermissions?.ToList())
-                        Layouts.Add(new LayoutViewModel(item));
+                if (layouts != null)
+                    foreach (var layout in layouts?.ToList())
+                        Layouts.Add(new LayoutViewModel(layout));
             }
         }
     }

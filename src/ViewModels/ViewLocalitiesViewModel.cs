@@ -70,9 +70,9 @@ namespace ClientManager.ViewModels
                 // Clearing after parsing keeps old items if deserialization throws.
                 Localities.Clear();
                 if (wsResponse != null)
-                foreach (var _locality in wsResponse?.ToList())
+                foreach (var locality in wsResponse?.ToList())
                 {
-                    Localities.Add(new LocalityViewModel(_locality));
+                    Localities.Add(new LocalityViewModel(locality));
                 }
             }
         }

@@ -57,12 +57,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<OrderStatus> returnTypes = JsonConvert.DeserializeObject<List<OrderStatus>>(body);
+                List<OrderStatus> orderStatuses = JsonConvert.DeserializeObject<List<OrderStatus>>(body);
 
                 // Every parsed status is added in the order the service returned it.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        OrderStatuses.Add(new OrderStatusViewModel(returnType));
+                if (orderStatuses != null)
+                    foreach (var orderStatus in orderStatuses?.ToList())
+                        OrderStatuses.Add(new OrderStatusViewModel(orderStatus));
             }
         }
     }

@@ -57,12 +57,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<OrderType> returnTypes = JsonConvert.DeserializeObject<List<OrderType>>(body);
+                List<OrderType> orderTypes = JsonConvert.DeserializeObject<List<OrderType>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        OrderTypes.Add(new OrderTypeViewModel(returnType));
+                if (orderTypes != null)
+                    foreach (var orderType in orderTypes?.ToList())
+                        OrderTypes.Add(new OrderTypeViewModel(orderType));
             }
         }
     }

@@ -64,11 +64,11 @@ namespace ClientManager.ViewModels
                 if (printerLayouts != null)
                 foreach (var printerLayout in printerLayouts?.ToList())
                 {
-                    var temp = new PrinterLayoutViewModel(printerLayout);
+                    var printerLayoutViewModel = new PrinterLayoutViewModel(printerLayout);
                     // The printer type lookup uses the stored API address, not the uri passed in,
                     // and is awaited so each item is complete before it is added.
-                    await temp.SetPrinterType(printerLayout.PrinterTypeId,Properties.Settings.Default.API_URI);
-                    PrinterLayouts.Add(temp);
+                    await printerLayoutViewModel.SetPrinterType(printerLayout.PrinterTypeId,Properties.Settings.Default.API_URI);
+                    PrinterLayouts.Add(printerLayoutViewModel);
                 }
             }
         }

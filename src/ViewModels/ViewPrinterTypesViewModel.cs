@@ -57,12 +57,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<PrinterType> returnTypes = JsonConvert.DeserializeObject<List<PrinterType>>(body);
+                List<PrinterType> printerTypes = JsonConvert.DeserializeObject<List<PrinterType>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        PrinterTypes.Add(new PrinterTypeViewModel(returnType));
+                if (printerTypes != null)
+                    foreach (var printerType in printerTypes?.ToList())
+                        PrinterTypes.Add(new PrinterTypeViewModel(printerType));
             }
         }
     }

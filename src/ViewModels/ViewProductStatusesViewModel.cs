@@ -57,12 +57,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<ProductStatus> returnTypes = JsonConvert.DeserializeObject<List<ProductStatus>>(body);
+                List<ProductStatus> productStatuses = JsonConvert.DeserializeObject<List<ProductStatus>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        ProductStatuses.Add(new ProductStatusViewModel(returnType));
+                if (productStatuses != null)
+                    foreach (var productStatus in productStatuses?.ToList())
+                        ProductStatuses.Add(new ProductStatusViewModel(productStatus));
             }
         }
     }

@@ -57,12 +57,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<ProductType> returnTypes = JsonConvert.DeserializeObject<List<ProductType>>(body);
+                List<ProductType> productTypes = JsonConvert.DeserializeObject<List<ProductType>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        ProductTypes.Add(new ProductTypeViewModel(returnType));
+                if (productTypes != null)
+                    foreach (var productType in productTypes?.ToList())
+                        ProductTypes.Add(new ProductTypeViewModel(productType));
             }
         }
     }

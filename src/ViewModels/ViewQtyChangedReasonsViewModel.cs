@@ -32,18 +32,14 @@ namespace ClientManager.ViewModels
             }
         }
 
-        private QtyChangedReasonViewModel _selectedQtyChangeReasons;
+        private QtyChangedReasonViewModel _selectedQtyChangedReason;
 
-        /// <summary>
-        /// The property name differs from its backing field name; bindings must use this property
-        /// name.
-        /// </summary>
         public QtyChangedReasonViewModel SelectedQtyChangedReason
         {
-            get { return _selectedQtyChangeReasons; }
+            get { return _selectedQtyChangedReason; }
             set
             {
-                _selectedQtyChangeReasons = value;
+                _selectedQtyChangedReason = value;
                 NotifyPropertyChanged(nameof(SelectedQtyChangedReason));
             }
         }
@@ -64,12 +60,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<QtyChangedReason> returnTypes = JsonConvert.DeserializeObject<List<QtyChangedReason>>(body);
+                List<QtyChangedReason> qtyChangedReasons = JsonConvert.DeserializeObject<List<QtyChangedReason>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        QtyChangeReasons.Add(new QtyChangedReasonViewModel(returnType));
+                if (qtyChangedReasons != null)
+                    foreach (var qtyChangedReason in qtyChangedReasons?.ToList())
+                        QtyChangeReasons.Add(new QtyChangedReasonViewModel(qtyChangedReason));
             }
         }
     }

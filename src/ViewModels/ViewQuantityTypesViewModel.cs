@@ -68,9 +68,9 @@ namespace ClientManager.ViewModels
                 // Clearing after parsing keeps old items if deserialization throws.
                 QuantityTypes.Clear();
                 if (wsResponse != null)
-                foreach (var _quantityType in wsResponse?.ToList())
+                foreach (var quantityType in wsResponse?.ToList())
                 {
-                    QuantityTypes.Add(new QuantityTypeViewModel(_quantityType));
+                    QuantityTypes.Add(new QuantityTypeViewModel(quantityType));
                 }
             }
         }

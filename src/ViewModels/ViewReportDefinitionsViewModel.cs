@@ -50,11 +50,11 @@ namespace ClientManager.ViewModels
                 // A blank or whitespace body skips parsing and leaves the list empty.
                 if(!string.IsNullOrWhiteSpace(body))
                 {
-                    List<ReportDefinition> returnTypes = JsonConvert.DeserializeObject<List<ReportDefinition>>(body);
+                    List<ReportDefinition> reportDefinitions = JsonConvert.DeserializeObject<List<ReportDefinition>>(body);
 
-                    if (returnTypes != null)
-                        foreach (var returnType in returnTypes?.ToList())
-                            ReportDefinitions.Add(new ReportDefinitionViewModel(returnType));
+                    if (reportDefinitions != null)
+                        foreach (var reportDefinition in reportDefinitions?.ToList())
+                            ReportDefinitions.Add(new ReportDefinitionViewModel(reportDefinition));
                 }
             }
         }

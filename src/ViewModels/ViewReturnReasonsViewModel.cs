@@ -57,12 +57,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<ReturnReason> returnTypes = JsonConvert.DeserializeObject<List<ReturnReason>>(body);
+                List<ReturnReason> returnReasons = JsonConvert.DeserializeObject<List<ReturnReason>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
-                        ReturnReasons.Add(new ReturnReasonViewModel(returnType));
+                if (returnReasons != null)
+                    foreach (var returnReason in returnReasons?.ToList())
+                        ReturnReasons.Add(new ReturnReasonViewModel(returnReason));
             }
         }
     }

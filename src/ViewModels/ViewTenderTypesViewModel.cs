@@ -32,14 +32,14 @@ namespace ClientManager.ViewModels
             }
         }
 
-        private TenderTypeViewModel _selectedTenderTypes;
+        private TenderTypeViewModel _selectedTenderType;
 
         public TenderTypeViewModel SelectedTenderType
         {
-            get { return _selectedTenderTypes; }
+            get { return _selectedTenderType; }
             set
             {
-                _selectedTenderTypes = value;
+                _selectedTenderType = value;
                 NotifyPropertyChanged(nameof(SelectedTenderType));
             }
         }
@@ -58,12 +58,12 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<TenderType> appPermissions = JsonConvert.DeserializeObject<List<TenderType>>(body);
+                List<TenderType> tenderTypes = JsonConvert.DeserializeObject<List<TenderType>>(body);
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
-                if (appPermissions != null)
-                    foreach (var item in appPermissions?.ToList())
-                        TenderTypes.Add(new TenderTypeViewModel(item));
+                if (tenderTypes != null)
+                    foreach (var tenderType in tenderTypes?.ToList())
+                        TenderTypes.Add(new TenderTypeViewModel(tenderType));
             }
         }
     }
