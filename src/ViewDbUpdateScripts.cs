@@ -206,8 +206,6 @@ namespace ClientManager
                     int focusedRowHandle = gvDatabaseUpdateScripts.FocusedRowHandle;
                     if (focusedRowHandle > -1)
                     {
-                        int rowCount = gvDatabaseUpdateScripts.RowCount;
-
                         // Row handles 0 through the focused handle are the visible rows above and
                         // including the focused one, in the grid's current sort and filter order.
                         for (int i = 0; i <= focusedRowHandle; i++)

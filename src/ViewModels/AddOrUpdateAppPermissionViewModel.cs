@@ -165,7 +165,6 @@ namespace ClientManager.ViewModels
                 IsProd = this.IsProd
             };
 
-            HttpClientHandler handler = new HttpClientHandler();
             HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
             var jsonBody = JsonConvert.SerializeObject(appPermission);

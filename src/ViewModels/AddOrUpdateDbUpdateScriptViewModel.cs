@@ -100,7 +100,7 @@ namespace ClientManager.ViewModels
                         DbUpdateScript dbUpdateScript = new DbUpdateScript()
                         {
                             Name = $"{this.Name}_{i+1}",
-                            ScriptType = Convert.ToInt32(this.ScriptType),
+                            ScriptType = this.ScriptType,
                             ScriptPayload = processedScripts[i],
                             AllowAlpha = this.AllowAlpha,
                             AllowBeta = this.AllowBeta,

@@ -324,7 +324,6 @@ namespace ClientManager.ViewModels
         /// </summary>
         private async Task<string> Update(InventoryGroup inventoryGroup, string uri)
         {
-            using HttpClientHandler handler = new HttpClientHandler();
             using HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
             var jsonBody = JsonConvert.SerializeObject(inventoryGroup);
@@ -351,7 +350,6 @@ namespace ClientManager.ViewModels
         /// </summary>
         private async Task<InventoryGroup> Create(InventoryGroup inventoryGroup, string uri)
         {
-            using HttpClientHandler handler = new HttpClientHandler();
             using HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
             var jsonBody = JsonConvert.SerializeObject(inventoryGroup);

@@ -116,7 +116,6 @@ namespace ClientManager.ViewModels
             layout.ReportDisplayName = this.ReportDisplayName;
             layout.ControlName = this.ControlName;
 
-            HttpClientHandler handler = new HttpClientHandler();
 
             HttpClient client = HttpUtility.BuildHttpClient(uri);
             // The token is read from settings on every call, so whatever token is stored at that

@@ -83,7 +83,6 @@ namespace ClientManager.ViewModels
             // the Int32 range throws OverflowException before any request is made.
             orderType.EnumValue = decimal.ToInt32(EnumValue);
 
-            var handler = new HttpClientHandler();
 
             HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);

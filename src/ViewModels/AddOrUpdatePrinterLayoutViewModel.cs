@@ -112,7 +112,6 @@ namespace ClientManager.ViewModels
             printerLayout.IsEnabled = IsEnabled;
             printerLayout.PrinterTypeId = PrinterType.Id;           
 
-            var handler = new HttpClientHandler();
 
             HttpClient client = HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Settings.Default.UserToken);
@@ -200,15 +199,14 @@ namespace ClientManager.ViewModels
             if (response != null && response.IsSuccessStatusCode)
             {
                 var body = response.Content.ReadAsStringAsync().Result;
-                List<PrinterType> returnTypes = JsonConvert.DeserializeObject<List<PrinterType>>(body);
+                List<PrinterType> printerTypes = JsonConvert.DeserializeObject<List<PrinterType>>(body);
                 // A null result, from an empty body or a literal null, becomes an empty list,
                 // leaving PrinterTypes empty.
-                var vmLayouts = returnTypes?.ToList() ?? new List<PrinterType>();
-                foreach (var item in vmLayouts)
+                foreach (var printerType in printerTypes ?? new List<PrinterType>())
                 {
                     // Each Add raises its own CollectionChanged event, so bound controls update
                     // once per item.
-                    PrinterTypes.Add(new PrinterTypeViewModel(item));
+                    PrinterTypes.Add(new PrinterTypeViewModel(printerType));
                 }
             }
 

@@ -32,9 +32,7 @@ namespace ClientManager.ViewModels
             this.Id = quantityType.Id;
             this.QtyName = quantityType.QtyName;
             this.Description = quantityType.Description;
-            // Converts through the text form of the value. That parse follows the current culture,
-            // so the text must match the culture's number format.
-            this.EnumValue = Convert.ToDecimal(quantityType.EnumValue.ToString());
+            this.EnumValue = Convert.ToDecimal(quantityType.EnumValue);
             this.IsUpdate = true;
         }
         public int Id

@@ -83,7 +83,6 @@ namespace ClientManager.ViewModels
                 reportDefinition.ReportLayout = this.ReportLayout;
                 reportDefinition.FilterProps = this.FilterProps;
 
-                var handler = new HttpClientHandler();
 
                 var client = HttpUtility.BuildHttpClient(uri);
                 client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", Properties.Settings.Default.UserToken);

@@ -32,7 +32,7 @@ namespace ClientManager.ViewModels
             this.Id = transactionType.Id;
             // Converted to decimal for the form. It goes back through decimal.ToInt32 when it is
             // sent.
-            this.EnumValue = (decimal)transactionType.EnumValue;
+            this.EnumValue = transactionType.EnumValue;
             this.Display = transactionType.Display;
             this.Inactive = transactionType.Inactive;
             this.IsUpdate = true;

@@ -57,7 +57,7 @@ namespace ClientManager.ViewModels
                 List<Company> companies = await GetCompanyInformation(ClientManager.Properties.Settings.Default.API_URI);
                 if (companies != null)
                 {
-                    foreach (Company company in companies?.ToList())
+                    foreach (Company company in companies)
                     {
                         Companies.Add(new CompanyViewModel(company));
                     }
@@ -78,7 +78,7 @@ namespace ClientManager.ViewModels
             List<InventoryGroup> inventoryGroups = await GetInventoryGroupsByCompanyIdFromApi(ClientManager.Properties.Settings.Default.API_URI, companyId);
             if (inventoryGroups != null)
             {
-                foreach (InventoryGroup inventoryGroup in inventoryGroups?.ToList())
+                foreach (InventoryGroup inventoryGroup in inventoryGroups)
                 {
                     InventoryGroups.Add(new InventoryGroupViewModel(inventoryGroup));
                 }
@@ -193,7 +193,6 @@ namespace ClientManager.ViewModels
         /// </summary>
         private async Task<List<Company>> GetCompanyInformation(string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
             HttpClient client = Utilities.HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Properties.Settings.Default.UserToken);
             string getEndPoint = "/Companies";
@@ -218,7 +217,6 @@ namespace ClientManager.ViewModels
         /// </summary>
         public async Task<string> UpdateCompany(string uri)
         {
-            HttpClientHandler handler = new HttpClientHandler();
             HttpClient client = Utilities.HttpUtility.BuildHttpClient(uri);
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Properties.Settings.Default.UserToken);
             // The route id and the CompanyId in the body both come from SelectedCompany.Id, so

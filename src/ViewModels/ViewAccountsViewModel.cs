@@ -63,7 +63,7 @@ namespace ClientManager.ViewModels
             List<Account> accounts = await GetAccountsFromApi(Settings.Default.API_URI);
 
             // LOADS ACCOUNTS INTO COLLECTION
-            foreach (var account in accounts?.ToList() ?? new List<Account>())
+            foreach (var account in accounts ?? new List<Account>())
             {
                 Accounts.Add(new AccountViewModel(account));
             }

@@ -64,7 +64,7 @@ namespace ClientManager.ViewModels
                 string body = response.Content.ReadAsStringAsync().Result;
                 var appPermissions = JsonConvert.DeserializeObject<List<AppPermission>>(body);
 
-                foreach (var result in appPermissions?.ToList() ?? new List<AppPermission>())
+                foreach (var result in appPermissions ?? new List<AppPermission>())
                 {
                     this.AppPermissions.Add(new AppPermissionViewModel(result));
                 }

@@ -56,7 +56,7 @@ namespace ClientManager.ViewModels
             // from running on a null list.
             if (dbUpdateScripts?.Any() == true)
             {
-                foreach (var item in dbUpdateScripts?.ToList())
+                foreach (var item in dbUpdateScripts)
                 {
                     this.DbUpdateScripts.Add(new DbUpdateScriptViewModel(item));
                 }

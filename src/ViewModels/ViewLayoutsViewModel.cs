@@ -67,7 +67,7 @@ namespace ClientManager.ViewModels
 
                 // A null result, such as from an empty body, leaves the list empty.
                 if (layouts != null)
-                    foreach (var layout in layouts?.ToList())
+                    foreach (var layout in layouts)
                         Layouts.Add(new LayoutViewModel(layout));
             }
         }

@@ -70,7 +70,7 @@ namespace ClientManager.ViewModels
                 // Clearing after parsing keeps old items if deserialization throws.
                 Localities.Clear();
                 if (wsResponse != null)
-                foreach (var locality in wsResponse?.ToList())
+                foreach (var locality in wsResponse)
                 {
                     Localities.Add(new LocalityViewModel(locality));
                 }

@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
 
                 // Every parsed status is added in the order the service returned it.
                 if (orderStatuses != null)
-                    foreach (var orderStatus in orderStatuses?.ToList())
+                    foreach (var orderStatus in orderStatuses)
                         OrderStatuses.Add(new OrderStatusViewModel(orderStatus));
             }
         }

@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (orderTypes != null)
-                    foreach (var orderType in orderTypes?.ToList())
+                    foreach (var orderType in orderTypes)
                         OrderTypes.Add(new OrderTypeViewModel(orderType));
             }
         }

@@ -62,7 +62,7 @@ namespace ClientManager.ViewModels
                 List<PrinterLayout> printerLayouts = JsonConvert.DeserializeObject<List<PrinterLayout>>(body);
 
                 if (printerLayouts != null)
-                foreach (var printerLayout in printerLayouts?.ToList())
+                foreach (var printerLayout in printerLayouts)
                 {
                     var printerLayoutViewModel = new PrinterLayoutViewModel(printerLayout);
                     // The printer type lookup uses the stored API address, not the uri passed in,

@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (printerTypes != null)
-                    foreach (var printerType in printerTypes?.ToList())
+                    foreach (var printerType in printerTypes)
                         PrinterTypes.Add(new PrinterTypeViewModel(printerType));
             }
         }

@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (productStatuses != null)
-                    foreach (var productStatus in productStatuses?.ToList())
+                    foreach (var productStatus in productStatuses)
                         ProductStatuses.Add(new ProductStatusViewModel(productStatus));
             }
         }

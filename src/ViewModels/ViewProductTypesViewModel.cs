@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (productTypes != null)
-                    foreach (var productType in productTypes?.ToList())
+                    foreach (var productType in productTypes)
                         ProductTypes.Add(new ProductTypeViewModel(productType));
             }
         }

@@ -64,7 +64,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (qtyChangedReasons != null)
-                    foreach (var qtyChangedReason in qtyChangedReasons?.ToList())
+                    foreach (var qtyChangedReason in qtyChangedReasons)
                         QtyChangeReasons.Add(new QtyChangedReasonViewModel(qtyChangedReason));
             }
         }

@@ -68,7 +68,7 @@ namespace ClientManager.ViewModels
                 // Clearing after parsing keeps old items if deserialization throws.
                 QuantityTypes.Clear();
                 if (wsResponse != null)
-                foreach (var quantityType in wsResponse?.ToList())
+                foreach (var quantityType in wsResponse)
                 {
                     QuantityTypes.Add(new QuantityTypeViewModel(quantityType));
                 }

@@ -53,7 +53,7 @@ namespace ClientManager.ViewModels
                     List<ReportDefinition> reportDefinitions = JsonConvert.DeserializeObject<List<ReportDefinition>>(body);
 
                     if (reportDefinitions != null)
-                        foreach (var reportDefinition in reportDefinitions?.ToList())
+                        foreach (var reportDefinition in reportDefinitions)
                             ReportDefinitions.Add(new ReportDefinitionViewModel(reportDefinition));
                 }
             }

@@ -61,7 +61,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (returnReasons != null)
-                    foreach (var returnReason in returnReasons?.ToList())
+                    foreach (var returnReason in returnReasons)
                         ReturnReasons.Add(new ReturnReasonViewModel(returnReason));
             }
         }

@@ -60,7 +60,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (returnTypes != null)
-                    foreach (var returnType in returnTypes?.ToList())
+                    foreach (var returnType in returnTypes)
                         ReturnTypes.Add(new ReturnTypeViewModel(returnType));
             }
         }

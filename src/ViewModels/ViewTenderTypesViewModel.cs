@@ -62,7 +62,7 @@ namespace ClientManager.ViewModels
 
                 // A null parse result leaves the list empty; otherwise items keep service order.
                 if (tenderTypes != null)
-                    foreach (var tenderType in tenderTypes?.ToList())
+                    foreach (var tenderType in tenderTypes)
                         TenderTypes.Add(new TenderTypeViewModel(tenderType));
             }
         }

@@ -55,12 +55,10 @@ namespace ClientManager.ViewModels
             if (resp == null)
                 return;
 
-            var data = resp?.ToList();
-
-            foreach (var td in data)
+            foreach (var transactionType in resp)
             {
                 TransactionTypes.Add(
-                    new TransactionTypeViewModel(td)
+                    new TransactionTypeViewModel(transactionType)
                 );
             }
         }

@@ -57,7 +57,7 @@ namespace ClientManager.ViewModels
             if (resp == null)
                 return;
 
-            foreach (Workstation ws in resp?.ToList())
+            foreach (Workstation ws in resp)
             {
                 Workstations.Add(
                     new WorkstationViewModel(ws)
