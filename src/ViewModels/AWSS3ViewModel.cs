@@ -16,7 +16,7 @@ namespace ClientManager.ViewModels
         private string _accessKey;
         private string _s3BucketName;
         private bool _isDefault;
-        private DateTime _createdDate;
+        private DateTime _createDate;
         private DateTime _modifyDate;
         private bool _useTheseCredentials;
         private string _secretAccessKey;
@@ -136,20 +136,16 @@ namespace ClientManager.ViewModels
                 NotifyPropertyChanged("IsDefault");
             }
         }
-        /// <summary>
-        /// The property is CreateDate but its backing field is _createdDate. It raises
-        /// "CreateDate".
-        /// </summary>
         public DateTime CreateDate
         {
             get
             {
-                return _createdDate;
+                return _createDate;
             }
 
             set
             {
-                _createdDate = value;
+                _createDate = value;
                 NotifyPropertyChanged("CreateDate");
             }
         }

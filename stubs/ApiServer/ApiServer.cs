@@ -117,7 +117,7 @@ namespace ApiServer
             if (method == "POST" && Is(path, "AWSS3/get-settings"))
             {
                 var settings = records.FirstOrDefault(r => Same(r, "client_Id", JObject.Parse(body)["clientId"]));
-                return settings == null ? (404, (object)new { message = "No settings stored for this client" }) : (200, settings);
+                return settings == null ? (404, new { message = "No settings stored for this client" }) : (200, settings);
             }
             bool openList = method == "GET" && parts.Length == 1 && kind.OpenList;
             if (!openList && !_tokens.Contains(authorization?.StartsWith("Bearer ") == true ? authorization.Substring(7) : ""))
@@ -130,7 +130,7 @@ namespace ApiServer
             if (method == "GET" && parts.Length == 2 && kind.Route == "PrinterTypes")
             {
                 var found = records.FirstOrDefault(r => Same(r, kind.Key, parts[1]));
-                return found == null ? (404, (object)new { message = "Not found" }) : (200, found);
+                return found == null ? (404, new { message = "Not found" }) : (200, found);
             }
             if (method == "POST" && Is(path, "Workstations/by-store"))
             {

@@ -333,7 +333,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (var column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
             {
                 var propertyType = properties?[column.FieldName ?? ""]?.PropertyType;
-                DataGridViewColumn shown = propertyType == typeof(bool) ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                DataGridViewColumn shown = propertyType == typeof(bool) ? new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
                 shown.Name = column.FieldName;
                 shown.HeaderText = column.Header;
                 shown.FillWeight = column.Width;
