@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using ClientManager.Enums;
 using ClientManager.Models;
 using ClientManager.Properties;
 using ClientManager.Utilities;
@@ -66,15 +67,15 @@ namespace ClientManager.ViewModels
         }
 
         /// <summary>
-        /// Fixed list for the script-type picker. The numbers 1 to 3 are the values stored in
-        /// ScriptType.
+        /// Fixed list for the script-type picker. The DbUpdateTypeEnum values are the values stored
+        /// in ScriptType.
         /// </summary>
         private ObservableCollection<GeneralLookupViewModel> PopulateScriptTypes()
         {
             ObservableCollection<GeneralLookupViewModel> scriptTypes = new ObservableCollection<GeneralLookupViewModel>();
-            scriptTypes.Add(new GeneralLookupViewModel(1, "Table"));
-            scriptTypes.Add(new GeneralLookupViewModel(2, "View"));
-            scriptTypes.Add(new GeneralLookupViewModel(3, "StoredProceedure"));
+            scriptTypes.Add(new GeneralLookupViewModel((int)DbUpdateTypeEnum.Table, "Table"));
+            scriptTypes.Add(new GeneralLookupViewModel((int)DbUpdateTypeEnum.View, "View"));
+            scriptTypes.Add(new GeneralLookupViewModel((int)DbUpdateTypeEnum.StoredProceedure, "StoredProceedure"));
             return scriptTypes;
         }
 
