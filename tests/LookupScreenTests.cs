@@ -256,8 +256,9 @@ namespace ClientManager.Tests
                     Settings.Default.API_URI = ApiFixture.Unreachable();
                     var screen = new ViewDbUpdateScripts();
                     screen.Show();
-                    await Ui.Until(() => messages.Count == 1);
-                    Assert.False(Ui.Get<DevExpress.XtraWaitForm.ProgressPanel>(screen, "progressPanel1").Visible);
+                    // The message box is modal, so the panel hides only once its loop has ended.
+                    var panel = Ui.Get<DevExpress.XtraWaitForm.ProgressPanel>(screen, "progressPanel1");
+                    await Ui.Until(() => messages.Count == 1 && !panel.Visible);
                 });
             }
             finally
