@@ -121,12 +121,8 @@ namespace ClientManager.ViewModels
 
             var response = await client.PutAsync(getEndPoint, stringContent);
 
-            // A 401 returns "Unauthorized" and any other failed status its own name. Only a
+            // A failed status returns its own name, such as "Unauthorized" for a 401. Only a
             // success status returns "Updated".
-            if (response.StatusCode == HttpStatusCode.Unauthorized)
-            {
-                return "Unauthorized"; // UNAUTHORIZED
-            }
             if (!response.IsSuccessStatusCode)
                 return response.StatusCode.ToString();
 
